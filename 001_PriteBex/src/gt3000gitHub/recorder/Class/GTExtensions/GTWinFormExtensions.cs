@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace AudioCore {
+    internal static class AppStartup {
+        public static void EnableVisualDefaults() {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.SetHighDpiMode(HighDpiMode.SystemAware);
+        }
+    }
+}

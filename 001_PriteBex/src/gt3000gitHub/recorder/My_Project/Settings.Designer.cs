@@ -1,0 +1,19 @@
+namespace AudioCore {
+    using System;
+
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.7.0.0")]
+    internal sealed class AppSettings : global::System.Configuration.ApplicationSettingsBase {
+        public static AppSettings Default() {
+            return defaultInstance;
+        }
+        private static AppSettings defaultInstance = ((AppSettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new AppSettings())));
+    }
+
+    internal sealed class MemoryHelpers {
+        internal static global::System.ReadOnlySpan<T1> CreateSpan<T0, T1>(in T0 buffer, int capacity)
+            =>  global::System.Runtime.InteropServices.MemoryMarshal.CreateReadOnlySpan(ref global::System.Runtime.CompilerServices.Unsafe.As<T0, T1>(ref global::System.Runtime.CompilerServices.Unsafe.AsRef(in buffer)), capacity);
+        internal static ref T1 OffsetRef<T0, T1>(ref T0 source, int elementOffset)
+            =>  ref global::System.Runtime.CompilerServices.Unsafe.Add(ref global::System.Runtime.CompilerServices.Unsafe.As<T0, T1>(ref source), elementOffset);
+    }
+}

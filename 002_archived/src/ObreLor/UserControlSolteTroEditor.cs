@@ -1,0 +1,864 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Threading.Tasks;
+using AudioEditor;
+using Strings;
+
+namespace ObreLor
+{
+    [ToolboxBitmap(typeof(UserControlSolteTroEditor), "ImageIcon")]
+    public partial class UserControlSolteTroEditor : UserControl
+    {
+        public void AddPositionChangedHandler(ActionRequestedHandler handler)
+        {
+            ActionRequestedHandler current = this.positionChangedHandler;
+            ActionRequestedHandler previous;
+            do
+            {
+                previous = current;
+                ActionRequestedHandler value = (ActionRequestedHandler)Delegate.Combine(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.positionChangedHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void RemovePositionChangedHandler(ActionRequestedHandler handler)
+        {
+            ActionRequestedHandler current = this.positionChangedHandler;
+            ActionRequestedHandler previous;
+            do
+            {
+                previous = current;
+                ActionRequestedHandler value = (ActionRequestedHandler)Delegate.Remove(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.positionChangedHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void AddSelectionChangedHandler(SelectionChangedHandler handler)
+        {
+            SelectionChangedHandler current = this.selectionChangedHandler;
+            SelectionChangedHandler previous;
+            do
+            {
+                previous = current;
+                SelectionChangedHandler value = (SelectionChangedHandler)Delegate.Combine(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.selectionChangedHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void RemoveSelectionChangedHandler(SelectionChangedHandler handler)
+        {
+            SelectionChangedHandler current = this.selectionChangedHandler;
+            SelectionChangedHandler previous;
+            do
+            {
+                previous = current;
+                SelectionChangedHandler value = (SelectionChangedHandler)Delegate.Remove(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.selectionChangedHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void AddRangeChangedHandler(PositionChangedHandler handler)
+        {
+            PositionChangedHandler current = this.positionChanged;
+            PositionChangedHandler previous;
+            do
+            {
+                previous = current;
+                PositionChangedHandler value = (PositionChangedHandler)Delegate.Combine(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.positionChanged, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void RemoveRangeChangedHandler(PositionChangedHandler handler)
+        {
+            PositionChangedHandler current = this.positionChanged;
+            PositionChangedHandler previous;
+            do
+            {
+                previous = current;
+                PositionChangedHandler value = (PositionChangedHandler)Delegate.Remove(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.positionChanged, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void AddProgressChangedHandler(AudioDataEventHandler handler)
+        {
+            AudioDataEventHandler current = this.progressChangedHandler;
+            AudioDataEventHandler previous;
+            do
+            {
+                previous = current;
+                AudioDataEventHandler value = (AudioDataEventHandler)Delegate.Combine(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.progressChangedHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void RemoveProgressChangedHandler(AudioDataEventHandler handler)
+        {
+            AudioDataEventHandler current = this.progressChangedHandler;
+            AudioDataEventHandler previous;
+            do
+            {
+                previous = current;
+                AudioDataEventHandler value = (AudioDataEventHandler)Delegate.Remove(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.progressChangedHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void AddRangeStatusHandler(ProgressEventHandler handler)
+        {
+            ProgressEventHandler current = this.rangeStatusHandler;
+            ProgressEventHandler previous;
+            do
+            {
+                previous = current;
+                ProgressEventHandler value = (ProgressEventHandler)Delegate.Combine(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.rangeStatusHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void RemoveRangeStatusHandler(ProgressEventHandler handler)
+        {
+            ProgressEventHandler current = this.rangeStatusHandler;
+            ProgressEventHandler previous;
+            do
+            {
+                previous = current;
+                ProgressEventHandler value = (ProgressEventHandler)Delegate.Remove(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.rangeStatusHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void AddPositionRaisedHandler(NotificationEventHandler handler)
+        {
+            NotificationEventHandler current = this.positionRaisedHandler;
+            NotificationEventHandler previous;
+            do
+            {
+                previous = current;
+                NotificationEventHandler value = (NotificationEventHandler)Delegate.Combine(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.positionRaisedHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void RemovePositionRaisedHandler(NotificationEventHandler handler)
+        {
+            NotificationEventHandler current = this.positionRaisedHandler;
+            NotificationEventHandler previous;
+            do
+            {
+                previous = current;
+                NotificationEventHandler value = (NotificationEventHandler)Delegate.Remove(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.positionRaisedHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void AddSampleStatusHandler(RefreshRequestedHandler handler)
+        {
+            RefreshRequestedHandler current = this.sampleStatusHandler;
+            RefreshRequestedHandler previous;
+            do
+            {
+                previous = current;
+                RefreshRequestedHandler value = (RefreshRequestedHandler)Delegate.Combine(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.sampleStatusHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void RemoveSampleStatusHandler(RefreshRequestedHandler handler)
+        {
+            RefreshRequestedHandler current = this.sampleStatusHandler;
+            RefreshRequestedHandler previous;
+            do
+            {
+                previous = current;
+                RefreshRequestedHandler value = (RefreshRequestedHandler)Delegate.Remove(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.sampleStatusHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void AddStatusChangedHandler(ItemActivatedHandler handler)
+        {
+            ItemActivatedHandler current = this.loadCompletedHandler;
+            ItemActivatedHandler previous;
+            do
+            {
+                previous = current;
+                ItemActivatedHandler value = (ItemActivatedHandler)Delegate.Combine(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.loadCompletedHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public void RemoveStatusChangedHandler(ItemActivatedHandler handler)
+        {
+            ItemActivatedHandler current = this.loadCompletedHandler;
+            ItemActivatedHandler previous;
+            do
+            {
+                previous = current;
+                ItemActivatedHandler value = (ItemActivatedHandler)Delegate.Remove(previous, handler);
+                current = System.Threading.Interlocked.CompareExchange(ref this.loadCompletedHandler, value, previous);
+            }
+            while (current != previous);
+        }
+
+        public int OpenAudio()
+        {
+            nativeHandle = NativeEditor.CreateEditor();
+            return 0;
+        }
+
+        public UserControlSolteTroEditor()
+        {
+            this.barSpacing = base.LogicalToDeviceUnits(3);
+            this.initializeComponent();
+            this.updateThumbImages();
+        }
+
+        private void InitializeCallbacks(object sender, EventArgs e)
+        {
+            this.OpenAudio();
+            this.playbackCallback = new NativeEditor.ProgressCallback(this.SafeRaiseProgressEvent);
+            this.seekCallback = new NativeEditor.StatusCallback(this.SafeRaiseRangeEvent);
+            this.progressCallback = new NativeEditor.PlaybackCallback(this.SafeSetCachedPosition);
+            this.positionCallback = new NativeEditor.StatusCallback(this.QueueStatusRaise);
+            this.audioSource = new NativeEditor.ProgressCallback(this.TouchInvokeState);
+            this.audioSink = new NativeEditor.StatusCallback(this.ClearStatusDisplay);
+        }
+
+        [Category("GTSetting")]
+        [Description("Wave point space(px)")]
+        public int WavePointSpacing
+        {
+            get
+            {
+                return this.barSpacing;
+            }
+            set
+            {
+                this.barSpacing = base.LogicalToDeviceUnits(value);
+                this.RenderWaveform(true);
+            }
+        }
+
+        [Category("GTSetting")]
+        [Description("Max point count")]
+        public int MaxPointCount
+        {
+            get
+            {
+                return 2048;
+            }
+        }
+
+        [Category("GTSetting")]
+        [Description("AudioLength(ms)")]
+        public double AudioLengthMs
+        {
+            get
+            {
+                return this.audioLengthMs;
+            }
+        }
+
+        [Category("GTSetting")]
+        [Description("AudioSamples")]
+        public ulong AudioSamples
+        {
+            get
+            {
+                return this.audioSamples;
+            }
+        }
+
+        [Category("GTSetting")]
+        [Description("AudioSampleRate")]
+        public int AudioSampleRate
+        {
+            get
+            {
+                return NativeEditor.GetInnerSampleRate(this.nativeHandle);
+            }
+        }
+
+        [Category("GTSetting")]
+        [Description("Selected")]
+        public bool Selected
+        {
+            get
+            {
+                return this.hasSelection;
+            }
+            set
+            {
+                this.hasSelection = value;
+                this.RenderWaveform(false);
+                this.UpdateHandles();
+            }
+        }
+
+        [Category("GTSetting")]
+        [Description("begin position(0..1)")]
+        public ulong BeginPosition
+        {
+            get
+            {
+                return this.selectionStart;
+            }
+            set
+            {
+                if (value > this.audioSamples)
+                {
+                    value = this.audioSamples;
+                }
+                this.selectionStart = value;
+                this.RenderWaveform(false);
+                this.UpdateHandles();
+                NativeEditor.SetSavedBeginPos(this.nativeHandle, this.selectionStart);
+            }
+        }
+
+        [Category("GTSetting")]
+        [Description("End position(0..1)")]
+        public ulong EndPosition
+        {
+            get
+            {
+                return this.selectionEnd;
+            }
+            set
+            {
+                if (value > this.audioSamples)
+                {
+                    value = this.audioSamples;
+                }
+                this.selectionEnd = value;
+                this.RenderWaveform(false);
+                this.UpdateHandles();
+                NativeEditor.SetSavedEndPos(this.nativeHandle, this.selectionEnd);
+            }
+        }
+
+        public ulong GetCurrentPosition()
+        {
+            return this.currentPosition;
+        }
+
+        public void SetCurrentPosition(ulong position)
+        {
+            if (position > this.audioSamples)
+            {
+                position = this.audioSamples;
+            }
+            this.currentPosition = position;
+            this.RenderWaveform(false);
+            this.UpdateHandles();
+        }
+
+        public int MatchesAudioNames(string first, string second)
+        {
+            int firstResult = first.CompareTo(StringTable.GetString0());
+            int secondResult = second.CompareTo(StringTable.GetString5());
+            if (firstResult == 0 && secondResult == 0)
+            {
+                this.isLoaded = true;
+            }
+            else
+            {
+                this.isLoaded = false;
+            }
+            return 0;
+        }
+
+        private void RaisePositionEvent(int width, int height)
+        {
+            Dimensions value = new Dimensions();
+            value.Width = width;
+            value.Height = height;
+            this.positionRaisedHandler(this, value);
+        }
+
+        private void SafeRaisePositionEvent(int width, int height)
+        {
+            if (this.positionRaisedHandler != null)
+            {
+                if (base.InvokeRequired)
+                {
+                    base.Invoke(new MethodInvoker(delegate ()
+                    {
+                        this.RaisePositionEvent(width, height);
+                    }));
+                    return;
+                }
+                this.RaisePositionEvent(width, height);
+            }
+        }
+
+        private void RaiseProgressEvent(int percent, int status, int index, int count)
+        {
+            if (count == 0)
+            {
+                count = 1;
+            }
+            float step = 100 / count;
+            float partial = step * ((float)percent / 100f);
+            int progress = (int)((float)(index - 1) * step + partial);
+            if (progress > 100)
+            {
+                progress = 100;
+            }
+            this.progressBar.Value = progress;
+            StateChangedEventArgs value = new StateChangedEventArgs();
+            value.BeginPos = -100;
+            value.EndPos = percent;
+            value.CursorPos = status;
+            value.SampleCount = index;
+            value.Channels = count;
+            this.progressChangedHandler?.Invoke(this, value);
+        }
+
+        private void SafeRaiseProgressEvent(int percent, int status, int index, int count)
+        {
+            if (base.InvokeRequired)
+            {
+                base.Invoke(new MethodInvoker(delegate ()
+                {
+                    this.RaiseProgressEvent(percent, status, index, count);
+                }));
+                return;
+            }
+            this.RaiseProgressEvent(percent, status, index, count);
+        }
+
+        private void RaiseRangeEvent(int first, int current, int total)
+        {
+            if (current == total)
+            {
+                this.progressBar.Value = 0;
+            }
+            Bounds value = new Bounds();
+            value.Left = -100;
+            value.Top = first;
+            value.Right = current;
+            value.Bottom = total;
+            this.rangeStatusHandler?.Invoke(this, value);
+        }
+
+        private void SafeRaiseRangeEvent(int first, int current, int total)
+        {
+            if (base.InvokeRequired)
+            {
+                base.Invoke(new MethodInvoker(delegate ()
+                {
+                    this.RaiseRangeEvent(first, current, total);
+                }));
+                return;
+            }
+            this.RaiseRangeEvent(first, current, total);
+        }
+
+        private void TouchInvokeState(int percent, int status, int index, int count)
+        {
+            bool flag = base.InvokeRequired;
+        }
+
+        private void ClearStatusDisplay(int first, int current, int total)
+        {
+        }
+
+        private async void RaiseStatusAsync(int first, int current, int total)
+        {
+            this.isPlaying = false;
+        }
+
+        private void QueueStatusRaise(int first, int current, int total)
+        {
+            if (base.InvokeRequired)
+            {
+                base.Invoke(new MethodInvoker(delegate ()
+                {
+                    this.RaiseStatusAsync(first, current, total);
+                }));
+                return;
+            }
+            this.RaiseStatusAsync(first, current, total);
+        }
+
+        private void SetCachedPosition(ulong position, ulong end, int cursor)
+        {
+            this.currentPosition = position;
+        }
+
+        private void SafeSetCachedPosition(ulong position, ulong end, int cursor)
+        {
+            if (base.InvokeRequired)
+            {
+                base.Invoke(new MethodInvoker(delegate ()
+                {
+                    this.SetCachedPosition(position, end, cursor);
+                }));
+                return;
+            }
+            this.SetCachedPosition(position, end, cursor);
+        }
+
+        private async Task<int> SetPlaybackRangeAsync(bool busy, ulong start, ulong end)
+        {
+            this.isBusy = busy;
+            int result;
+            if (this.isBusy)
+            {
+                result = 0;
+            }
+            else
+            {
+                this.playbackTimer.Enabled = true;
+                this.isBusy = false;
+                result = 0;
+            }
+            return result;
+        }
+
+        private async Task<int> InitializeAudioAsync()
+        {
+            ulong start = this.BeginPosition;
+            ulong end = (this.selectionEnd <= start) ? (start + 4410UL) : this.selectionEnd;
+            int result = await this.SetPlaybackRangeAsync(false, start, end);
+            return result;
+        }
+
+        private async Task<ulong> GetSampleCountAsync()
+        {
+            ulong result = this.AudioSamples;
+            return result;
+        }
+
+        private async Task<int> LoadWaveformAsync()
+        {
+            return 0;
+        }
+
+        private async Task<ulong> GetPositionAsync()
+        {
+            ulong result = this.AudioSamples;
+            return result;
+        }
+
+        private async Task<ulong> GetEndPositionAsync()
+        {
+            ulong position = 0UL;
+            return position;
+        }
+
+        public async Task<string> GetAudioInfoAsync()
+        {
+            ulong index = 0UL;
+            string result = index.ToString();
+            return result;
+        }
+
+        public bool IsReady()
+        {
+            return this.isReady;
+        }
+
+        public bool HasAudioData()
+        {
+            return NativeEditor.CanUndo(this.nativeHandle) != 0;
+        }
+
+        public bool IsAudioPlaying()
+        {
+            return NativeEditor.CanRedo(this.nativeHandle) != 0;
+        }
+
+        public async Task<int> PlayAsync()
+        {
+            this.canSeek = false;
+            this.updateThumbImages();
+            return 0;
+        }
+
+        public async Task<int> StopAsync()
+        {
+            this.canSeek = false;
+            if (this.waveBitmap != null)
+            {
+                this.waveBitmap.Dispose();
+            }
+            this.waveBitmap = new Bitmap(2048, 100);
+            Color penColor = base.BackColor;
+            Color penColor2 = base.BackColor;
+            this.beginMarker.BackColor = this.BackColor;
+            using (Graphics graphics = Graphics.FromImage(this.waveBitmap))
+            {
+                using (Pen pen = new Pen(penColor))
+                {
+                    using (Pen pen2 = new Pen(penColor2))
+                    {
+                        int i;
+                        for (i = 0; i < 2048; i++)
+                        {
+                            this.rightChannel[i] = this.leftChannel[i];
+                        }
+                        for (i = 0; i < 2048; i++)
+                        {
+                            if (this.rightChannel[i] > 1.0)
+                            {
+                                this.rightChannel[i] = 1.0;
+                            }
+                            if (this.rightChannel[i] < -1.0)
+                            {
+                                this.rightChannel[i] = -1.0;
+                            }
+                            int num = (int)(100.0 - this.rightChannel[i] * 50.0);
+                            if (this.rightChannel[i] >= 0.0)
+                            {
+                                graphics.DrawLine(pen2, new Point(i, num), new Point(i, 50));
+                            }
+                            else
+                            {
+                                graphics.DrawLine(pen2, new Point(i, 50), new Point(i, num));
+                            }
+                            if (this.hasSelection && i >= (int)this.selectionStart && i <= (int)this.selectionEnd && (this.selectionStart != 0UL || this.selectionEnd != 0UL))
+                            {
+                                if (this.rightChannel[i] > 0.0)
+                                {
+                                    graphics.DrawLine(pen, new Point(i, num), new Point(i, 50));
+                                }
+                                else
+                                {
+                                    graphics.DrawLine(pen, new Point(i, 50), new Point(i, num));
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            this.dragOffset = new Point(this.WavePointSpacing, 0);
+            this.isEndHandleDragging = true;
+            this.isDragging = false;
+            this.canSeek = true;
+            return 0;
+        }
+
+        public async Task<int> LoadFileAsync(string filePath)
+        {
+            this.canSeek = false;
+            this.isPlaying = false;
+            this.updateThumbImages();
+            return 0;
+        }
+
+        public async Task<int> SaveFileAsync(string label)
+        {
+            this.canSeek = false;
+            this.isPlaying = false;
+            this.updateThumbImages();
+            return 0;
+        }
+
+        public async Task<int> ExportAudioAsync(string label)
+        {
+            this.canSeek = false;
+            return 0;
+        }
+
+        public async Task<int> ExportRangeAsync(string filePath, ulong offset, ulong length)
+        {
+            this.canSeek = false;
+            this.isPlaying = false;
+            this.updateThumbImages();
+            return 0;
+        }
+
+        public bool CanSeek()
+        {
+            return NativeEditor.CheckPlaying(this.nativeHandle) != 0;
+        }
+
+        public async Task<int> SeekRangeAsync(ulong firstId, ulong secondId)
+        {
+            if (firstId < secondId)
+            {
+                this.waveBitmap?.Dispose();
+                await Task.Run(delegate ()
+                {
+                    Color penColor = base.BackColor;
+                    Color penColor2 = base.BackColor;
+                    this.waveBitmap = new Bitmap(2048, 100);
+                    this.beginMarker.BackColor = this.BackColor;
+                    using (Graphics graphics = Graphics.FromImage(this.waveBitmap))
+                    {
+                        using (Pen pen = new Pen(penColor))
+                        {
+                            using (Pen pen2 = new Pen(penColor2))
+                            {
+                                int i;
+                                for (i = 0; i < 2048; i++)
+                                {
+                                    this.rightChannel[i] = this.leftChannel[i];
+                                }
+                                for (i = 0; i < 2048; i++)
+                                {
+                                    if (this.rightChannel[i] > 1.0)
+                                    {
+                                        this.rightChannel[i] = 1.0;
+                                    }
+                                    if (this.rightChannel[i] < -1.0)
+                                    {
+                                        this.rightChannel[i] = -1.0;
+                                    }
+                                    int num = (int)(100.0 - this.rightChannel[i] * 50.0);
+
+                                    if (this.rightChannel[i] >= 0.0)
+                                    {
+                                        graphics.DrawLine(pen2, new Point(i, num), new Point(i, 50));
+                                    }
+                                    else
+                                    {
+                                        graphics.DrawLine(pen2, new Point(i, 50), new Point(i, num));
+                                    }
+
+                                    if (this.hasSelection && i >= (int)this.selectionStart && i <= (int)this.selectionEnd && (this.selectionStart != 0UL || this.selectionEnd != 0UL))
+                                    {
+                                        if (this.rightChannel[i] > 0.0)
+                                        {
+                                            graphics.DrawLine(pen, new Point(i, num), new Point(i, 50));
+                                        }
+                                        else
+                                        {
+                                            graphics.DrawLine(pen, new Point(i, 50), new Point(i, num));
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    this.dragOffset = new Point(this.WavePointSpacing, 0);
+                    this.isEndHandleDragging = true;
+                    this.isDragging = false;
+                    this.canSeek = true;
+                });
+            }
+
+            return 0;
+        }
+
+        public async Task<int> ReloadAsync()
+        {
+            return 0;
+        }
+
+        public async Task<int> ApplyEffectsAsync()
+        {
+            return 0;
+        }
+
+        public async Task<int> ResetAsync()
+        {
+            return 0;
+        }
+
+        public async Task<int> CloseAudioAsync()
+        {
+            this.canSeek = false;
+            this.updateThumbImages();
+            return 0;
+        }
+
+        public async Task<int> OpenAudioAsync(string path)
+        {
+            this.canSeek = false;
+            return 0;
+        }
+
+        public async Task<int> ProcessAudioAsync(string label, int index, int count, int flags)
+        {
+            return 0;
+        }
+
+        public async Task<int> ClearAudioAsync()
+        {
+            return 0;
+        }
+
+        public async Task<int> SetVolumeAsync(double ratio)
+        {
+            this.canSeek = false;
+            this.isPlaying = false;
+            this.updateThumbImages();
+            return 0;
+        }
+
+        private IntPtr nativeHandle = IntPtr.Zero;
+        private int barSpacing = 3;
+        private double[] leftChannel = new double[2048];
+        private double[] rightChannel = new double[2048];
+        private Bitmap waveBitmap;
+        private const int defaultPointSpacing = 3;
+        private const int maxPointCount = 2048;
+        private ActionRequestedHandler positionChangedHandler;
+        private SelectionChangedHandler selectionChangedHandler;
+        private PositionChangedHandler positionChanged;
+        private AudioDataEventHandler progressChangedHandler;
+        private ProgressEventHandler rangeStatusHandler;
+        private NotificationEventHandler positionRaisedHandler;
+        private RefreshRequestedHandler sampleStatusHandler;
+        private ItemActivatedHandler loadCompletedHandler;
+        private NativeEditor.PlaybackCallback progressCallback;
+        private NativeEditor.StatusCallback positionCallback;
+        private NativeEditor.ProgressCallback playbackCallback;
+        private NativeEditor.StatusCallback seekCallback;
+        private NativeEditor.ProgressCallback audioSource;
+        private NativeEditor.StatusCallback audioSink;
+        private const int invalidValue = -100;
+        private bool isLoaded;
+        private const int invalidLimit = -100000;
+        private int bufferWidth;
+        private int bufferHeight;
+        private double audioLengthMs;
+        private int dragStartX;
+        private bool isDragging;
+        private bool hasSelection;
+        private ulong selectionStart;
+        private ulong selectionEnd;
+        private ulong currentPosition;
+        private ulong audioSamples;
+        private Point dragOffset;
+        private bool isPlaying;
+        private bool isEndHandleDragging;
+        private bool isLooping;
+        private bool isBusy;
+        private bool canSeek = true;
+        private bool isReady = true;
+
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.PictureBox startHandleTop;
+        private System.Windows.Forms.PictureBox endHandleTop;
+        private System.Windows.Forms.ProgressBar progressBar;
+        private System.Windows.Forms.PictureBox beginMarker;
+        private System.Windows.Forms.PictureBox bottomRightHandle;
+        private System.Windows.Forms.PictureBox waveformBox;
+        private System.Windows.Forms.Timer playbackTimer;
+        private ScrollablePanel scrollPanel;
+        private TimeRuler playbackState;
+    }
+}

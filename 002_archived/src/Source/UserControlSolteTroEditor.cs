@@ -1,0 +1,125 @@
+using System;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using AudioEditor;
+using Strings;
+
+namespace ObreLor
+{
+    public partial class UserControlSolteTroEditor : UserControl
+    {
+        public async Task<ulong> GetLoopStartAsync()
+        {
+            return await Task.Run<ulong>(getLoopStart);
+        }
+
+        public async Task<ulong> GetLoopEndAsync()
+        {
+            return await Task.Run<ulong>(getLoopEnd);
+        }
+
+        public async Task<string> GetTitleAsync()
+        {
+            return await Task.Run<string>(getTitle);
+        }
+
+        public async Task<int> LoadWaveformAsync()
+        {
+            return await Task.Run<int>(getChannelCount);
+        }
+
+        public async Task<ulong> GetSampleCountAsync()
+        {
+            return await Task.Run<ulong>(getSampleCount);
+        }
+
+        public async Task<int> ApplyIndexedCommandAsync(int index)
+        {
+            ulong start = selectionStart;
+            ulong end = selectionEnd;
+            string label = string.Format(StringTable.GetString27(), index);
+            if (await DrawNamedRangeAsync(116, start, end, label) == 0)
+            {
+                await SetPlaybackRangeAsync(true, start, end);
+            }
+            return 0;
+        }
+
+        public async Task<int> InsertScaledRangeAsync(double ratio)
+        {
+            ulong start = selectionStart;
+            int result = await DrawRangeValueAsync(106, start, 0ul, ratio);
+            if (result == 0)
+            {
+                int rate = await LoadWaveformAsync();
+                ulong length = (ulong)(ratio * rate);
+                result = await SetPlaybackRangeAsync(true, start, start + length);
+            }
+            return result;
+        }
+
+        public async Task<int> LoadFileAsync(string filePath)
+        {
+            ImportJob job = new ImportJob();
+            job.owner = this;
+            job.fileName = filePath;
+            isReady = false;
+            int result = await Task.Run<int>(job.readFileName);
+            if (result == 0)
+            {
+                result = await InitializeAudioAsync();
+                if (result == 0)
+                {
+                    ulong sampleCount = await GetSampleCountAsync();
+                    result = await SetPlaybackRangeAsync(true, (ulong)(sampleCount * 0.3), (ulong)(sampleCount * 0.7));
+                }
+            }
+            SafeRaisePositionEvent(1003, result);
+            return result;
+        }
+
+        public async Task<int> ApplyIndexedFlagAsync(int index)
+        {
+            ulong start = selectionStart;
+            ulong end = selectionEnd;
+            string label = string.Format(StringTable.GetString28(), index);
+            if (await DrawNamedRangeAsync(115, start, end, label) == 0)
+            {
+                await SetPlaybackRangeAsync(true, start, end);
+            }
+            return 0;
+        }
+
+        public async Task<int> ApplyParameterizedCommandAsync(string label, int index, int count, int flags)
+        {
+            ulong start = selectionStart;
+            ulong end = selectionEnd;
+            int result = await DrawSelectionAsync(104, start, end, label, index, count, flags);
+            if (result == 0)
+            {
+                result = await SetPlaybackRangeAsync(true, start, end);
+            }
+            return result;
+        }
+
+        private async void ReloadAndResetPlayback()
+        {
+            await ReloadAsync();
+            playbackTimer.Enabled = false;
+            OnPlaybackTimerTick(playbackTimer, new EventArgs());
+        }
+
+        public async Task<int> PasteAsync()
+        {
+            ulong start = selectionStart;
+            int result = await DrawRangeAsync(102, start, 0ul);
+            if (result == 0)
+            {
+                ulong pastedCount = NativeEditor.GetClipboardSampleCount(nativeHandle);
+                result = await SetPlaybackRangeAsync(true, start, start + pastedCount);
+            }
+            return result;
+        }
+
+    }
+}

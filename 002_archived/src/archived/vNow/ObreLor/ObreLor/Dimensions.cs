@@ -1,0 +1,8 @@
+namespace AudioEditor
+{
+    public class Dimensions
+    {
+        public int Width;
+        public int Height;
+    }
+}

@@ -1,0 +1,26 @@
+namespace AudioEditor
+{
+    internal class MenuIds
+    {
+        public const int MenuItem100 = 100;
+        public const int MenuItem101 = 101;
+        public const int MenuItem102 = 102;
+        public const int MenuItem103 = 103;
+        public const int MenuItem104 = 104;
+        public const int MenuItem105 = 105;
+        public const int MenuItem106 = 106;
+        public const int MenuItem107 = 107;
+        public const int MenuItem108 = 108;
+        public const int MenuItem109 = 109;
+        public const int MenuItem110 = 110;
+        public const int MenuItem111 = 111;
+        public const int MenuItem112 = 112;
+        public const int MenuItem113 = 113;
+        public const int MenuItem114 = 114;
+        public const int MenuItem115 = 115;
+        public const int MenuItem116 = 116;
+        public const int MenuItem117 = 117;
+        public const int MenuItem118 = 118;
+        public const int MenuItem119 = 119;
+    }
+}

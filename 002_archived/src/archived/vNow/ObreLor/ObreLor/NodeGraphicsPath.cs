@@ -1,0 +1,10 @@
+using System.Drawing;
+
+namespace AudioEditor
+{
+    class BezierSegment
+    {
+        public Point StartPoint;
+        public Point EndPoint;
+    }
+}

@@ -15,7 +15,7 @@ public partial class UserControlSolteTroEditor : UserControl {
 	public delegate void RefreshRequestedHandler(object sender, EventArgs e);
 	public delegate void ItemActivatedHandler(object sender, EventArgs e);
 
-	private async Task<int> ExportRangeAsync(string filePath, ulong offset, ulong length) {
+	public async Task<int> ExportRangeAsync(string filePath, ulong offset, ulong length) {
 		ReadSegmentScope scope = new ReadSegmentScope();
 		scope.owner = this;
 		scope.segmentName = filePath;
@@ -33,7 +33,7 @@ public partial class UserControlSolteTroEditor : UserControl {
 		return result;
 	}
 
-	private async Task<int> PlayAsync() {
+	public async Task<int> PlayAsync() {
 		if (!HasAudioData()) {
 			SafeRaisePositionEvent(1001, -1);
 			return -1;
@@ -43,8 +43,8 @@ public partial class UserControlSolteTroEditor : UserControl {
 			result = await InitializeAudioAsync();
 			if (result == 0) {
 				bool isReady = true;
-				ulong savedValue = await GetPositionAsync();
-				ulong endPosition = await GetEndPositionAsync();
+				ulong savedValue = await GetLoopStartAsync();
+				ulong endPosition = await GetLoopEndAsync();
 				result = await SetPlaybackRangeAsync(isReady, savedValue, endPosition);
 			}
 		}

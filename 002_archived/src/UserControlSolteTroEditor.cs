@@ -9,7 +9,7 @@ namespace ObreLor
     public partial class UserControlSolteTroEditor : UserControl
     {
         #region EDIT
-        private async Task<int> InsertAtCursorAsync(string path)
+        public async Task<int> InsertAtCursorAsync(string path)
         {
             ulong offset = this.selectionStart;
             NativeEditor.GetClipboardSampleCount(this.nativeHandle);
@@ -21,7 +21,7 @@ namespace ObreLor
             }
             return 0;
         }
-        private async Task<int> SeekRangeAsync(ulong from, ulong to)
+        public async Task<int> SeekRangeAsync(ulong from, ulong to)
         {
             var scope = new SegmentInvokeScope { owner = this, segmentFrom = from, segmentTo = to };
             this.playbackTimer.Enabled = true;
@@ -45,8 +45,8 @@ namespace ObreLor
                 if (hr == 0)
                 {
                     bool play = true;
-                    ulong start = await this.GetPositionAsync();
-                    ulong end = await this.GetEndPositionAsync();
+                    ulong start = await this.GetLoopStartAsync();
+                    ulong end = await this.GetLoopEndAsync();
                     hr = await this.SetPlaybackRangeAsync(play, start, end);
                 }
             }
@@ -70,7 +70,7 @@ namespace ObreLor
         #endregion
 
         #region FILE
-        private async Task<int> LoadFileAsync(string path)
+        public async Task<int> OpenAudioAsync(string path)
         {
             var scope = new ReadFileDataScope { owner = this, fileData = path };
             this.isReady = false;
@@ -89,7 +89,7 @@ namespace ObreLor
             this.SafeRaisePositionEvent(1004, hr);
             return hr;
         }
-        private async Task<int> SaveFileAsync(string path)
+        public async Task<int> SaveFileAsync(string path)
         {
             var scope = new ReadFileHeaderScope { owner = this, fileHeader = path };
 

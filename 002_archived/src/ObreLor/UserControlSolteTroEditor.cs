@@ -227,7 +227,7 @@ namespace ObreLor
 
         public UserControlSolteTroEditor()
         {
-            this.barSpacing = base.LogicalToDeviceUnits(3);
+            this.barSpacing = this.LogicalToDeviceUnits(3);
             this.initializeComponent();
             this.updateThumbImages();
         }
@@ -253,7 +253,7 @@ namespace ObreLor
             }
             set
             {
-                this.barSpacing = base.LogicalToDeviceUnits(value);
+                this.barSpacing = this.LogicalToDeviceUnits(value);
                 this.RenderWaveform(true);
             }
         }
@@ -519,23 +519,6 @@ namespace ObreLor
             this.SetCachedPosition(position, end, cursor);
         }
 
-        private async Task<int> SetPlaybackRangeAsync(bool busy, ulong start, ulong end)
-        {
-            this.isBusy = busy;
-            int result;
-            if (this.isBusy)
-            {
-                result = 0;
-            }
-            else
-            {
-                this.playbackTimer.Enabled = true;
-                this.isBusy = false;
-                result = 0;
-            }
-            return result;
-        }
-
         private async Task<int> InitializeAudioAsync()
         {
             ulong start = this.BeginPosition;
@@ -544,34 +527,9 @@ namespace ObreLor
             return result;
         }
 
-        private async Task<ulong> GetSampleCountAsync()
-        {
-            ulong result = this.AudioSamples;
-            return result;
-        }
-
-        private async Task<int> LoadWaveformAsync()
-        {
-            return 0;
-        }
-
-        private async Task<ulong> GetPositionAsync()
-        {
-            ulong result = this.AudioSamples;
-            return result;
-        }
-
-        private async Task<ulong> GetEndPositionAsync()
-        {
-            ulong position = 0UL;
-            return position;
-        }
-
         public async Task<string> GetAudioInfoAsync()
         {
-            ulong index = 0UL;
-            string result = index.ToString();
-            return result;
+            return await this.GetTitleAsync();
         }
 
         public bool IsReady()
@@ -589,104 +547,14 @@ namespace ObreLor
             return NativeEditor.CanRedo(this.nativeHandle) != 0;
         }
 
-        public async Task<int> PlayAsync()
-        {
-            this.canSeek = false;
-            this.updateThumbImages();
-            return 0;
-        }
-
         public async Task<int> StopAsync()
         {
-            this.canSeek = false;
-            if (this.waveBitmap != null)
-            {
-                this.waveBitmap.Dispose();
-            }
-            this.waveBitmap = new Bitmap(2048, 100);
-            Color penColor = base.BackColor;
-            Color penColor2 = base.BackColor;
-            this.beginMarker.BackColor = this.BackColor;
-            using (Graphics graphics = Graphics.FromImage(this.waveBitmap))
-            {
-                using (Pen pen = new Pen(penColor))
-                {
-                    using (Pen pen2 = new Pen(penColor2))
-                    {
-                        int i;
-                        for (i = 0; i < 2048; i++)
-                        {
-                            this.rightChannel[i] = this.leftChannel[i];
-                        }
-                        for (i = 0; i < 2048; i++)
-                        {
-                            if (this.rightChannel[i] > 1.0)
-                            {
-                                this.rightChannel[i] = 1.0;
-                            }
-                            if (this.rightChannel[i] < -1.0)
-                            {
-                                this.rightChannel[i] = -1.0;
-                            }
-                            int num = (int)(100.0 - this.rightChannel[i] * 50.0);
-                            if (this.rightChannel[i] >= 0.0)
-                            {
-                                graphics.DrawLine(pen2, new Point(i, num), new Point(i, 50));
-                            }
-                            else
-                            {
-                                graphics.DrawLine(pen2, new Point(i, 50), new Point(i, num));
-                            }
-                            if (this.hasSelection && i >= (int)this.selectionStart && i <= (int)this.selectionEnd && (this.selectionStart != 0UL || this.selectionEnd != 0UL))
-                            {
-                                if (this.rightChannel[i] > 0.0)
-                                {
-                                    graphics.DrawLine(pen, new Point(i, num), new Point(i, 50));
-                                }
-                                else
-                                {
-                                    graphics.DrawLine(pen, new Point(i, 50), new Point(i, num));
-                                }
-                            }
-                        }
-                    }
-                }
-            }
-            this.dragOffset = new Point(this.WavePointSpacing, 0);
-            this.isEndHandleDragging = true;
-            this.isDragging = false;
-            this.canSeek = true;
-            return 0;
-        }
-
-        public async Task<int> LoadFileAsync(string filePath)
-        {
-            this.canSeek = false;
-            this.isPlaying = false;
-            this.updateThumbImages();
-            return 0;
-        }
-
-        public async Task<int> SaveFileAsync(string label)
-        {
-            this.canSeek = false;
-            this.isPlaying = false;
-            this.updateThumbImages();
-            return 0;
+            return await this.DisableAndRunAsync();
         }
 
         public async Task<int> ExportAudioAsync(string label)
         {
-            this.canSeek = false;
-            return 0;
-        }
-
-        public async Task<int> ExportRangeAsync(string filePath, ulong offset, ulong length)
-        {
-            this.canSeek = false;
-            this.isPlaying = false;
-            this.updateThumbImages();
-            return 0;
+            return await this.SaveFileAsync(label);
         }
 
         public bool CanSeek()
@@ -694,118 +562,25 @@ namespace ObreLor
             return NativeEditor.CheckPlaying(this.nativeHandle) != 0;
         }
 
-        public async Task<int> SeekRangeAsync(ulong firstId, ulong secondId)
-        {
-            if (firstId < secondId)
-            {
-                this.waveBitmap?.Dispose();
-                await Task.Run(delegate ()
-                {
-                    Color penColor = base.BackColor;
-                    Color penColor2 = base.BackColor;
-                    this.waveBitmap = new Bitmap(2048, 100);
-                    this.beginMarker.BackColor = this.BackColor;
-                    using (Graphics graphics = Graphics.FromImage(this.waveBitmap))
-                    {
-                        using (Pen pen = new Pen(penColor))
-                        {
-                            using (Pen pen2 = new Pen(penColor2))
-                            {
-                                int i;
-                                for (i = 0; i < 2048; i++)
-                                {
-                                    this.rightChannel[i] = this.leftChannel[i];
-                                }
-                                for (i = 0; i < 2048; i++)
-                                {
-                                    if (this.rightChannel[i] > 1.0)
-                                    {
-                                        this.rightChannel[i] = 1.0;
-                                    }
-                                    if (this.rightChannel[i] < -1.0)
-                                    {
-                                        this.rightChannel[i] = -1.0;
-                                    }
-                                    int num = (int)(100.0 - this.rightChannel[i] * 50.0);
-
-                                    if (this.rightChannel[i] >= 0.0)
-                                    {
-                                        graphics.DrawLine(pen2, new Point(i, num), new Point(i, 50));
-                                    }
-                                    else
-                                    {
-                                        graphics.DrawLine(pen2, new Point(i, 50), new Point(i, num));
-                                    }
-
-                                    if (this.hasSelection && i >= (int)this.selectionStart && i <= (int)this.selectionEnd && (this.selectionStart != 0UL || this.selectionEnd != 0UL))
-                                    {
-                                        if (this.rightChannel[i] > 0.0)
-                                        {
-                                            graphics.DrawLine(pen, new Point(i, num), new Point(i, 50));
-                                        }
-                                        else
-                                        {
-                                            graphics.DrawLine(pen, new Point(i, 50), new Point(i, num));
-                                        }
-                                    }
-                                }
-                            }
-                        }
-                    }
-                    this.dragOffset = new Point(this.WavePointSpacing, 0);
-                    this.isEndHandleDragging = true;
-                    this.isDragging = false;
-                    this.canSeek = true;
-                });
-            }
-
-            return 0;
-        }
-
         public async Task<int> ReloadAsync()
         {
-            return 0;
-        }
-
-        public async Task<int> ApplyEffectsAsync()
-        {
-            return 0;
-        }
-
-        public async Task<int> ResetAsync()
-        {
-            return 0;
+            return await this.ReloadAudioAsync();
         }
 
         public async Task<int> CloseAudioAsync()
         {
-            this.canSeek = false;
-            this.updateThumbImages();
-            return 0;
-        }
-
-        public async Task<int> OpenAudioAsync(string path)
-        {
-            this.canSeek = false;
-            return 0;
+            await this.DisableAndRunAsync();
+            return this.GetPosition();
         }
 
         public async Task<int> ProcessAudioAsync(string label, int index, int count, int flags)
         {
-            return 0;
-        }
-
-        public async Task<int> ClearAudioAsync()
-        {
-            return 0;
+            return await this.ApplyParameterizedCommandAsync(label, index, count, flags);
         }
 
         public async Task<int> SetVolumeAsync(double ratio)
         {
-            this.canSeek = false;
-            this.isPlaying = false;
-            this.updateThumbImages();
-            return 0;
+            return await this.SendFormattedDoubleAltAsync(ratio);
         }
 
         private IntPtr nativeHandle = IntPtr.Zero;

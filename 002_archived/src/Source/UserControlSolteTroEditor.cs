@@ -106,7 +106,7 @@ namespace ObreLor
         {
             await ReloadAsync();
             playbackTimer.Enabled = false;
-            OnPlaybackTimerTick(playbackTimer, new EventArgs());
+            onTimerTick(playbackTimer, new EventArgs());
         }
 
         public async Task<int> PasteAsync()

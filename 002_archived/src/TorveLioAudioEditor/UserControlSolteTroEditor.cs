@@ -8,7 +8,7 @@ namespace ObreLor
 
 	public partial class UserControlSolteTroEditor : UserControl
 	{
-		private async Task<int> ApplyEffectsAsync()
+		public async Task<int> ApplyEffectsAsync()
 		{
 		    if (!hasSelection)
                 return 0;
@@ -24,7 +24,7 @@ namespace ObreLor
 			return result;
 		}
 
-		private async Task<int> ResetAsync()
+		public async Task<int> ResetAsync()
 		{
 		    if (!hasSelection)
                 return 0;
@@ -41,7 +41,7 @@ namespace ObreLor
             return result;
 		}
 
-		private async Task<int> ClearAudioAsync()
+		public async Task<int> ClearAudioAsync()
 		{
 		    if (!hasSelection)
                 return 0;

@@ -29,7 +29,7 @@ namespace ObreLor
             RenderWaveform(true);
             UpdateHandles();
             audioLengthMs = 0.0;
-            playbackState.gb(audioLengthMs);
+            playbackState.DurationTotal_Ms = audioLengthMs;
             return 0;
         }
 

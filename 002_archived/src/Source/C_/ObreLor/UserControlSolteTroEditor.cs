@@ -227,7 +227,7 @@ namespace ObreLor
             this.scrollPanel.Name = "panelWave";
             this.scrollPanel.Size = new System.Drawing.Size(770, 387);
             this.scrollPanel.TabIndex = 7;
-            this.playbackState.SetDuration(0.0);
+            this.playbackState.DurationTotal_Ms = 0.0;
             this.playbackState.Location = new System.Drawing.Point(0, 16);
             this.playbackState.Name = "rulerPanel";
             this.playbackState.Size = new System.Drawing.Size(752, 30);
@@ -305,7 +305,6 @@ namespace ObreLor
             this.Load += InitializeCallbacks;
             this.SizeChanged += OnResize;
             this.Paint += onPaintRedraw;
-            this.DpiChangedAfterParent += onDpiChanged;
             this.MouseUp += onControlMouseUp;
             this.scrollPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.waveformBox)).EndInit();

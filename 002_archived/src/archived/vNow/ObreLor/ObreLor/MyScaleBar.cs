@@ -55,9 +55,9 @@ namespace AudioEditor
             int width = clipRectangle.Width;
             int height = clipRectangle.Height;
 
-            int nBlockWidth = base.LogicalToDeviceUnits(5);
+            int nBlockWidth = LogicalToDeviceUnits(5);
             int nBlockHeight = 0;
-            int nPenWidth = base.LogicalToDeviceUnits(1);
+            int nPenWidth = LogicalToDeviceUnits(1);
             int nLargeBarHeight = (int)(height * 0.6);
             int nMiddleBarHeight = nLargeBarHeight / 2;
             int nSmallBarHeight = (nLargeBarHeight * 4 / 5);
@@ -120,6 +120,14 @@ namespace AudioEditor
             }
 
             return 0;
+        }
+
+        private int LogicalToDeviceUnits(int value)
+        {
+            using (Graphics graphics = Graphics.FromHwnd(System.IntPtr.Zero))
+            {
+                return (int)System.Math.Round(value * graphics.DpiX / 96f);
+            }
         }
 
         protected override void Dispose(bool disposing)

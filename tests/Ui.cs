@@ -1,0 +1,79 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Drives Windows Forms from a test the way the program's message loop does.
+static class Ui
+{
+    // Pumps messages until the task ends (awaits in handlers resume on this thread).
+    public static T Run<T>(Task<T> task, int seconds = 60)
+    {
+        Pump(() => task.IsCompleted, seconds);
+        return task.Result;
+    }
+
+    public static void Pump(Func<bool> done, int seconds = 60)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!done())
+        {
+            Application.DoEvents();
+            Thread.Sleep(5);
+            if (clock.Elapsed.TotalSeconds > seconds)
+                throw new TimeoutException("UI did not finish");
+        }
+    }
+
+    public static object Get(object target, string field) =>
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+
+    public static object Call(object target, string method, params object[] args) =>
+        target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+
+    // Closes the next modal box (MessageBox or dialog) the code under test opens; returns its text.
+    public static Func<string> CloseNextModal(DialogResult result = DialogResult.OK)
+    {
+        string seen = null;
+        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        Form before = Form.ActiveForm;
+        timer.Tick += (s, e) =>
+        {
+            Form active = Form.ActiveForm;
+            if (active != null && active != before && active.Modal)
+            {
+                timer.Stop();
+                seen = active.Text + "|" + string.Join("|", Texts(active));
+                active.DialogResult = result;
+                active.Close();
+            }
+        };
+        timer.Start();
+        return () => seen;
+    }
+
+    static System.Collections.Generic.IEnumerable<string> Texts(Control c)
+    {
+        foreach (Control child in c.Controls)
+        {
+            yield return child.Text;
+            foreach (var t in Texts(child)) yield return t;
+        }
+    }
+
+    // A stereo tone WAV of the given seconds, made with ffmpeg.
+    public static string Tone(double seconds, int frequency = 440)
+    {
+        string path = Path.Combine(Path.GetTempPath(), $"tone_{frequency}_{seconds}_{Guid.NewGuid():N}.wav");
+        var p = Process.Start(new ProcessStartInfo("ffmpeg", $"-nostdin -loglevel error -y -f lavfi -i sine=frequency={frequency}:duration={seconds} -ac 2 -ar 44100 \"{path}\"") { UseShellExecute = false });
+        p.WaitForExit();
+        Assert.True(File.Exists(path));
+        return path;
+    }
+}

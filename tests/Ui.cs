@@ -45,17 +45,30 @@ static class Ui
         Form before = Form.ActiveForm;
         timer.Tick += (s, e) =>
         {
-            Form active = Form.ActiveForm;
+            Form active = Form.ActiveForm ?? TopModal(); // no window manager: Mono has no active form
             if (active != null && active != before && active.Modal)
             {
                 timer.Stop();
                 seen = active.Text + "|" + string.Join("|", Texts(active));
-                active.DialogResult = result;
-                active.Close();
+                if (result == DialogResult.OK && active.AcceptButton != null)
+                    active.AcceptButton.PerformClick(); // Mono's file dialog answers OK only through its button
+                else
+                {
+                    active.DialogResult = result;
+                    active.Close();
+                }
             }
         };
         timer.Start();
         return () => seen;
+    }
+
+    static Form TopModal()
+    {
+        Form top = null;
+        foreach (Form f in Application.OpenForms)
+            if (f.Modal) top = f;
+        return top;
     }
 
     static System.Collections.Generic.IEnumerable<string> Texts(Control c)

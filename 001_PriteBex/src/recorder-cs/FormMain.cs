@@ -135,7 +135,7 @@ namespace AudioCore
         // ----------------------------------------------------------------------
         public bool HasPremiumAccess()
         {
-            if ( Instance().IsLicensed() == true)
+            if ( Instance().IsRegisteredInRegistry() == true)
             {
                 return true;
             }

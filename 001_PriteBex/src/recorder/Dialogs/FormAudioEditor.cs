@@ -3,11 +3,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using App.Text;
-using GTCommonLib2;
 using ObreLor;
 using System.Threading.Tasks;
 
@@ -72,7 +72,7 @@ namespace recorder
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = openFileDialog.FileName;
-				return await audioEditor.__nabfbd10daf8965c8860b3582(fileName);
+				return await audioEditor.LoadFileAsync(fileName);
 			}
 			return 0;
 		}
@@ -82,7 +82,7 @@ namespace recorder
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = saveFileDialog.FileName;
-				return await audioEditor.__n21c067dc6baf8054608a6d16(fileName);
+				return await audioEditor.SaveFileAsync(fileName);
 			}
 			return 0;
 		}
@@ -104,13 +104,42 @@ namespace recorder
 
 		private async void FormAudioEditor_Load(object sender, System.EventArgs e)
 		{
-			audioEditor.__nabfbd10daf8965c8860b3582(StringTable.TableString0(), StringTable.TableString653());
+			audioEditor.MatchesAudioNames(StringTable.TableString0(), StringTable.TableString653());
 			PrepareEditor();
 			if (OpenedFile != null)
 			{
-				await audioEditor.__nabfbd10daf8965c8860b3582(OpenedFile);
+				await audioEditor.LoadFileAsync(OpenedFile);
 			}
 			CompleteLoad();
+		}
+
+		private void PrepareEditor()
+		{
+			float dpi;
+			using (Graphics graphics = CreateGraphics())
+			{
+				dpi = graphics.DpiX;
+			}
+
+			ImageList imageList = imageListFirst;
+			if (dpi >= 192)
+				imageList = imageListThird;
+			else if (dpi >= 144)
+				imageList = imageListSecond;
+
+			menuItemFirstAction.Image = imageList.Images[0];
+			menuItemSecondAction.Image = imageList.Images[1];
+			menuItemThirdAction.Image = imageList.Images[2];
+			menuItemOpenInto.Image = imageList.Images[3];
+			menuItemRange.Image = imageList.Images[4];
+			menuItemExport.Image = imageList.Images[5];
+		}
+
+		private void CompleteLoad()
+		{
+			audioEditor_TotalChanged(audioEditor, EventArgs.Empty);
+			audioEditor_SelectionChanged(audioEditor, EventArgs.Empty);
+			audioEditor_PositionChanged(audioEditor, EventArgs.Empty);
 		}
 
 		private void textStart_KeyPress(object sender, KeyPressEventArgs e)
@@ -244,7 +273,7 @@ namespace recorder
 
 		private void UpdateSelection(bool updateLength)
 		{
-			int rate = audioEditor.__n16de91ec16b843f75f48de99();
+			int rate = audioEditor.AudioSampleRate;
 			string text1 = textStart.Text;
 			string text2 = textEnd.Text;
 			double d1 = 0;
@@ -263,22 +292,22 @@ namespace recorder
 				UInt64 start = (UInt64)(d1 * rate);
 				UInt64 end = (UInt64)(d2 * rate);
 
-				audioEditor.__nabfbd10daf8965c8860b3582(start);
-				audioEditor.__n52971bcba71a75792dbd36ac(end);
-				audioEditor.__nabfbd10daf8965c8860b3582(true);
+				audioEditor.BeginPosition = start;
+				audioEditor.EndPosition = end;
+				audioEditor.Selected = true;
 			}
 		}
 
 		private void UpdatePosition()
 		{
-			int rate = audioEditor.__n16de91ec16b843f75f48de99();
+			int rate = audioEditor.AudioSampleRate;
 			string text = textPosition.Text;
 			double d = 0;
 
 			if (double.TryParse(text, out d))
 			{
 				UInt64 position = (UInt64)(d * rate);
-				audioEditor.__n21c067dc6baf8054608a6d16(position);
+				audioEditor.SetCurrentPosition(position);
 			}
 		}
 
@@ -287,23 +316,23 @@ namespace recorder
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = openFileDialog.FileName;
-				await audioEditor.__n5b09f1760f9afd982528ff0e(fileName);
+				await audioEditor.InsertAtCursorAsync(fileName);
 			}
 		}
 
 		private async void menuItemThirdAction_Click(object sender, System.EventArgs e)
 		{
-			await audioEditor.__n31c1d5a7eead41686f680dc9();
+			await audioEditor.PasteAsync();
 		}
 
 		private async void menuItemFirstAction_Click(object sender, System.EventArgs e)
 		{
-			await audioEditor.__ncf587dc36bbbff83f7cf3171();
+			await audioEditor.ResetAsync();
 		}
 
 		private void FormAudioEditor_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			audioEditor.__nf2b14c641490f85e4b5d80b7();
+			audioEditor.CloseAudioAsync();
 		}
 
 		private void contextMenu_Opened(object sender, System.EventArgs e)
@@ -318,7 +347,7 @@ namespace recorder
 
 		private async void menuItemSecondAction_Click(object sender, System.EventArgs e)
 		{
-			await audioEditor.__n9302ba54172cedf06896cf1f();
+			await audioEditor.ApplyEffectsAsync();
 		}
 
 		private void audioEditor_Load(object sender, System.EventArgs e)
@@ -327,19 +356,19 @@ namespace recorder
 
 		private async void menuItemExport_Click(object sender, System.EventArgs e)
 		{
-			await audioEditor.__n83c2f4465dc0ae428103d341();
+			await audioEditor.StopAsync();
 		}
 
 		private async void menuItemRange_Click(object sender, System.EventArgs e)
 		{
-			ulong start = audioEditor.__n18a60e19163041bc27d05073();
-			ulong end = audioEditor.__n537257adfe56263f50e0da3d();
-			ulong position = audioEditor.__n6754f903db2cbd6d16f962a7();
+			ulong start = audioEditor.BeginPosition;
+			ulong end = audioEditor.EndPosition;
+			ulong position = audioEditor.GetCurrentPosition();
 
 			if (position > start && position < end)
-				await audioEditor.__nabfbd10daf8965c8860b3582(position, end);
+				await audioEditor.SeekRangeAsync(position, end);
 			else
-				await audioEditor.__nabfbd10daf8965c8860b3582(start, end);
+				await audioEditor.SeekRangeAsync(start, end);
 		}
 
 		private async void openMenuItem_Click(object sender, System.EventArgs e)
@@ -359,9 +388,9 @@ namespace recorder
 
 		private void audioEditor_SelectionChanged(object sender, System.EventArgs e)
 		{
-			int rate = audioEditor.__n16de91ec16b843f75f48de99();
-			UInt64 start = audioEditor.__n18a60e19163041bc27d05073();
-			UInt64 end = audioEditor.__n537257adfe56263f50e0da3d();
+			int rate = audioEditor.AudioSampleRate;
+			UInt64 start = audioEditor.BeginPosition;
+			UInt64 end = audioEditor.EndPosition;
 			Double startSeconds = (Double)start / (Double)rate;
 			Double endSeconds = (Double)end / (Double)rate;
 
@@ -371,28 +400,28 @@ namespace recorder
 
 		private void audioEditor_PositionChanged(object sender, System.EventArgs e)
 		{
-			int rate = audioEditor.__n16de91ec16b843f75f48de99();
-			Double d = (Double)audioEditor.__n6754f903db2cbd6d16f962a7() / (Double)rate;
+			int rate = audioEditor.AudioSampleRate;
+			Double d = (Double)audioEditor.GetCurrentPosition() / (Double)rate;
 
 			textPosition.Text = d.ToString(StringTable.TableString123());
 		}
 
 		private void audioEditor_TotalChanged(object sender, System.EventArgs e)
 		{
-			int rate = audioEditor.__n16de91ec16b843f75f48de99();
-			Double totalSeconds = (Double)audioEditor.__n0a846272232b2dd88c85db19() / (Double)rate;
+			int rate = audioEditor.AudioSampleRate;
+			Double totalSeconds = (Double)audioEditor.AudioSamples / (Double)rate;
 			textTotal.Text = totalSeconds.ToString(StringTable.TableString123());
 		}
 
-		private void audioEditor_Notify(object sender, __nabfbd10daf8965c8860b3582.__n16de91ec16b843f75f48de99 e)
+		private void audioEditor_Notify(object sender, AudioEditor.StateChangedEventArgs e)
 		{
 		}
 
-		private void audioEditor_Notify(object sender, __nabfbd10daf8965c8860b3582.__n18a60e19163041bc27d05073 e)
+		private void audioEditor_Notify(object sender, AudioEditor.Bounds e)
 		{
 		}
 
-		private void audioEditor_Notify(object sender, __nabfbd10daf8965c8860b3582.__n537257adfe56263f50e0da3d e)
+		private void audioEditor_Notify(object sender, AudioEditor.Dimensions e)
 		{
 		}
 
@@ -411,6 +440,19 @@ namespace recorder
 
 		private void groupRange_Enter(object sender, System.EventArgs e)
 		{
+		}
+
+		private void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			try
+			{
+				Process.Start(linkLabel.Text);
+			}
+			catch (Win32Exception)
+			{
+				// No program here opens addresses: show it instead.
+				MessageBox.Show(linkLabel.Text, Text);
+			}
 		}
 
 
@@ -731,21 +773,21 @@ namespace recorder
 			// 
 			resources.ApplyResources(this.audioEditor, StringTable.TableString161());
 			this.audioEditor.BackColor = System.Drawing.Color.Transparent;
-			this.audioEditor.__nabfbd10daf8965c8860b3582(((ulong)(0ul)));
+			this.audioEditor.BeginPosition = ((ulong)(0ul));
 			this.audioEditor.ContextMenuStrip = this.contextMenu;
-			this.audioEditor.__nabfbd10daf8965c8860b3582(12);
-			this.audioEditor.__n52971bcba71a75792dbd36ac(((ulong)(0ul)));
+			this.audioEditor.WavePointSpacing = 12;
+			this.audioEditor.EndPosition = ((ulong)(0ul));
 			this.audioEditor.Name = StringTable.TableString161();
-			this.audioEditor.__n21c067dc6baf8054608a6d16(((ulong)(0ul)));
-			this.audioEditor.__nabfbd10daf8965c8860b3582(false);
-			this.audioEditor.__nabfbd10daf8965c8860b3582(new ObreLor.UserControlSolteTroEditor.__nabfbd10daf8965c8860b3582(this.audioEditor_SelectionChanged));
-			this.audioEditor.__nabfbd10daf8965c8860b3582(new ObreLor.UserControlSolteTroEditor.__n52971bcba71a75792dbd36ac(this.audioEditor_TotalChanged));
-			this.audioEditor.__nabfbd10daf8965c8860b3582(new ObreLor.UserControlSolteTroEditor.__n21c067dc6baf8054608a6d16(this.audioEditor_PositionChanged));
-			this.audioEditor.__nabfbd10daf8965c8860b3582(new ObreLor.UserControlSolteTroEditor.__n5b09f1760f9afd982528ff0e(this.audioEditor_Notify));
-			this.audioEditor.__nabfbd10daf8965c8860b3582(new ObreLor.UserControlSolteTroEditor.__n2c40b6fe0743c77103277e46(this.audioEditor_Notify));
-			this.audioEditor.__nabfbd10daf8965c8860b3582(new ObreLor.UserControlSolteTroEditor.__n0a846272232b2dd88c85db19(this.audioEditor_Notify));
-			this.audioEditor.__nabfbd10daf8965c8860b3582(new ObreLor.UserControlSolteTroEditor.__n16de91ec16b843f75f48de99(this.audioEditor_Updated));
-			this.audioEditor.__nabfbd10daf8965c8860b3582(new ObreLor.UserControlSolteTroEditor.__nc5cb5352b02412a2fb74f71c(this.audioEditor_Modified));
+			this.audioEditor.SetCurrentPosition(((ulong)(0ul)));
+			this.audioEditor.Selected = false;
+			this.audioEditor.AddPositionChangedHandler(new ObreLor.UserControlSolteTroEditor.ActionRequestedHandler(this.audioEditor_SelectionChanged));
+			this.audioEditor.AddSelectionChangedHandler(new ObreLor.UserControlSolteTroEditor.SelectionChangedHandler(this.audioEditor_TotalChanged));
+			this.audioEditor.AddRangeChangedHandler(new ObreLor.UserControlSolteTroEditor.PositionChangedHandler(this.audioEditor_PositionChanged));
+			this.audioEditor.AddProgressChangedHandler(new ObreLor.UserControlSolteTroEditor.AudioDataEventHandler(this.audioEditor_Notify));
+			this.audioEditor.AddRangeStatusHandler(new ObreLor.UserControlSolteTroEditor.ProgressEventHandler(this.audioEditor_Notify));
+			this.audioEditor.AddPositionRaisedHandler(new ObreLor.UserControlSolteTroEditor.NotificationEventHandler(this.audioEditor_Notify));
+			this.audioEditor.AddSampleStatusHandler(new ObreLor.UserControlSolteTroEditor.RefreshRequestedHandler(this.audioEditor_Updated));
+			this.audioEditor.AddStatusChangedHandler(new ObreLor.UserControlSolteTroEditor.ItemActivatedHandler(this.audioEditor_Modified));
 			this.audioEditor.Load += new System.EventHandler(this.audioEditor_Load);
 			// 
 			// imageListFirst
@@ -807,7 +849,6 @@ namespace recorder
 			this.Name = StringTable.TableString186();
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormAudioEditor_FormClosed);
 			this.Load += new System.EventHandler(this.FormAudioEditor_Load);
-			this.DpiChanged += new System.Windows.Forms.DpiChangedEventHandler(this.FormAudioEditor_DpiChanged);
 			this.menuStrip.ResumeLayout(false);
 			this.menuStrip.PerformLayout();
 			this.groupRange.ResumeLayout(false);

@@ -11,8 +11,6 @@ namespace AudioCore {
     }
 
     internal sealed class MemoryHelpers {
-        internal static global::System.ReadOnlySpan<T1> CreateSpan<T0, T1>(in T0 buffer, int capacity)
-            =>  global::System.Runtime.InteropServices.MemoryMarshal.CreateReadOnlySpan(ref global::System.Runtime.CompilerServices.Unsafe.As<T0, T1>(ref global::System.Runtime.CompilerServices.Unsafe.AsRef(in buffer)), capacity);
         internal static ref T1 OffsetRef<T0, T1>(ref T0 source, int elementOffset)
             =>  ref global::System.Runtime.CompilerServices.Unsafe.Add(ref global::System.Runtime.CompilerServices.Unsafe.As<T0, T1>(ref source), elementOffset);
     }

@@ -5,7 +5,6 @@ namespace AudioCore {
         public static void EnableVisualDefaults() {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
         }
     }
 }

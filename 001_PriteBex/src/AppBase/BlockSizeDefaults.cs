@@ -1,0 +1,11 @@
+namespace AppBase
+{
+    // ----------------------------------------------------------------------
+    internal static class BlockSizeDefaults
+    {
+        public static int GetValue()
+        {
+            return 1024;
+        }
+    }
+}

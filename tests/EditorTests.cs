@@ -28,7 +28,11 @@ public class EditorTests : IDisposable
         editor.AddPositionRaisedHandler((s, e) => notices.Add((e.Width, e.Height)));
     }
 
-    public void Dispose() => host.Dispose();
+    public void Dispose()
+    {
+        editor.GetPosition();
+        host.Dispose();
+    }
 
     int Run(Task<int> job) => Ui.Run(job);
 

@@ -18,7 +18,11 @@ public class FormAudioEditorTests : IDisposable
         Application.DoEvents();
     }
 
-    public void Dispose() => form.Dispose();
+    public void Dispose()
+    {
+        Editor.GetPosition();
+        form.Dispose();
+    }
 
     TextBox Box(string name) => (TextBox)Ui.Get(form, name);
 

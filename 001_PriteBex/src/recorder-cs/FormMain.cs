@@ -238,6 +238,52 @@ namespace AudioCore
             MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        // ----------------------------------------------------------------------
+        /** Get code without premium access: asks the sign-in service for a code, shows its answer. */
+        public void ib(string endpoint)
+        {
+            ShowMessage(SendSignInRequest(endpoint, "code", "premium=0"));
+        }
+
+        // ----------------------------------------------------------------------
+        /** Get code with premium access: asks the sign-in service for this copy's code, shows its answer. */
+        public void ic(string endpoint)
+        {
+            ShowMessage(SendSignInRequest(endpoint, "code", "premium=1"));
+        }
+
+        // ----------------------------------------------------------------------
+        /** One request to the sign-in service; returns its answer (a refusal included) or why none came.
+         *  Nothing is stored, whatever the answer.
+         */
+        public string SendSignInRequest(string endpoint, string path, string body)
+        {
+            try
+            {
+                var request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(new Uri(new Uri(endpoint), path));
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded";
+                request.Timeout = request.ReadWriteTimeout = 5000;
+                byte[] data = System.Text.Encoding.UTF8.GetBytes(body);
+                using (System.IO.Stream stream = request.GetRequestStream())
+                {
+                    stream.Write(data, 0, data.Length);
+                }
+                using (System.Net.WebResponse response = request.GetResponse())
+                {
+                    return new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+                }
+            }
+            catch (System.Net.WebException ex) when (ex.Response != null)
+            {
+                return new System.IO.StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
+            }
+            catch (Exception ex) when (ex is System.Net.WebException || ex is UriFormatException || ex is NotSupportedException)
+            {
+                return string.Format(ResourceGTWinFormStrings_Common.GetString03(), ex.Message);
+            }
+        }
+
 
         // ----------------------------------------------------------------------
         public bool IsRegisteredInRegistry()

@@ -89,7 +89,7 @@ partial class FormRegister
         // btnGetCode
         // 
         resources.ApplyResources(btnGetCode, StringTable.TableString469());
-        btnGetCode.Image = recorder.Properties.Resources.狗图标;
+        btnGetCode.Image = recorder.Properties.Resources.GetBitmap12();
         btnGetCode.Name = StringTable.TableString469();
         btnGetCode.UseVisualStyleBackColor = true;
         btnGetCode.Click += btnGetCode_Click;
@@ -178,7 +178,6 @@ partial class FormRegister
         MinimizeBox = false;
         Name = StringTable.TableString481();
         Load += FormRegister_Load;
-        DpiChanged += FormRegister_DpiChanged;
 
         groupForAgree.ResumeLayout(false);
         groupForGetCode.ResumeLayout(false);

@@ -239,6 +239,13 @@ namespace AudioCore
         }
 
         // ----------------------------------------------------------------------
+        /** Address of the sign-in service (Register); by default the stand-in on this machine. */
+        public string GetSignInEndpoint()
+        {
+            return Registry.GetValue(StringTable.TableString40(), "SignInEndpoint", null) as string ?? "http://127.0.0.1:47806/";
+        }
+
+        // ----------------------------------------------------------------------
         /** Get code without premium access: asks the sign-in service for a code, shows its answer. */
         public void ib(string endpoint)
         {

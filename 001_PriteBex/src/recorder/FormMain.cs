@@ -11,6 +11,10 @@ namespace recorder
 	{
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.MenuStrip menuStrip;
+		private System.Windows.Forms.ToolStripMenuItem helpMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem registerMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem privacyPolicyMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem quickTipsMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem toolsMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem audioEditorMenuItem;
 
@@ -18,6 +22,31 @@ namespace recorder
 		{
 			InitializeComponent();
 			Text = AudioSettings.Instance().GetDefaultName();
+		}
+
+		private void registerMenuItem_Click(object sender, EventArgs e)
+		{
+			using (FormRegister form = new FormRegister())
+			{
+				form.Endpoint = AudioSettings.Instance().GetSignInEndpoint();
+				form.ShowDialog(this);
+			}
+		}
+
+		private void privacyPolicyMenuItem_Click(object sender, EventArgs e)
+		{
+			using (FormPrivacyPolicyAgree form = new FormPrivacyPolicyAgree())
+			{
+				form.ShowDialog(this);
+			}
+		}
+
+		private void quickTipsMenuItem_Click(object sender, EventArgs e)
+		{
+			using (FormQuickTips form = new FormQuickTips())
+			{
+				form.ShowDialog(this);
+			}
 		}
 
 		private void audioEditorMenuItem_Click(object sender, EventArgs e)
@@ -40,6 +69,10 @@ namespace recorder
 		private void InitializeComponent()
 		{
 			this.menuStrip = new System.Windows.Forms.MenuStrip();
+			this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.registerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.privacyPolicyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.quickTipsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.audioEditorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip.SuspendLayout();
@@ -48,8 +81,36 @@ namespace recorder
 			// menuStrip
 			// 
 			this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolsMenuItem});
+            this.toolsMenuItem,
+            this.helpMenuItem});
 			this.menuStrip.Name = "menuStrip";
+			// 
+			// helpMenuItem
+			// 
+			this.helpMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.registerMenuItem,
+            this.privacyPolicyMenuItem,
+            this.quickTipsMenuItem});
+			this.helpMenuItem.Name = "helpMenuItem";
+			this.helpMenuItem.Text = "&Help";
+			// 
+			// registerMenuItem
+			// 
+			this.registerMenuItem.Name = "registerMenuItem";
+			this.registerMenuItem.Text = "&Register...";
+			this.registerMenuItem.Click += new System.EventHandler(this.registerMenuItem_Click);
+			// 
+			// privacyPolicyMenuItem
+			// 
+			this.privacyPolicyMenuItem.Name = "privacyPolicyMenuItem";
+			this.privacyPolicyMenuItem.Text = "&Privacy Policy...";
+			this.privacyPolicyMenuItem.Click += new System.EventHandler(this.privacyPolicyMenuItem_Click);
+			// 
+			// quickTipsMenuItem
+			// 
+			this.quickTipsMenuItem.Name = "quickTipsMenuItem";
+			this.quickTipsMenuItem.Text = "&Quick Tips...";
+			this.quickTipsMenuItem.Click += new System.EventHandler(this.quickTipsMenuItem_Click);
 			// 
 			// toolsMenuItem
 			// 

@@ -7,7 +7,7 @@ namespace AppBase
 {
     // ----------------------------------------------------------------------
     /** Settings of the program, kept in the registry key of StringTable 40. */
-    internal abstract class SettingsBase
+    internal abstract partial class SettingsBase
     {
         // ----------------------------------------------------------------------
         private bool subscribed = false;

@@ -7,6 +7,17 @@ namespace recorder
 {
     public partial class FormSettingHotKey : Form
     {
+        private Keys key_from_record_start;
+        private Keys key_from_record_pause;
+        private Keys key_from_next_chapter;
+        private Keys key_from_prev_chapter;
+        private Keys key_from_mark_add;
+
+        public FormSettingHotKey()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Settingsフォームの表示
         /// </summary>
@@ -62,6 +73,21 @@ namespace recorder
             string strMessage = AudioSettings.Instance().GetLocalizedString(StringTable.TableString557());
             AudioSettings.Instance().ShowMessage(strMessage);
             this.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// デフォルト
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ButtonDefault_Click(object sender, EventArgs e)
+        {
+            key_from_record_start = AudioSettings.DefaultHotKeyRecordStart;
+            key_from_record_pause = AudioSettings.DefaultHotKeyRecordPause;
+            key_from_next_chapter = AudioSettings.DefaultHotKeyNextChapter;
+            key_from_prev_chapter = AudioSettings.DefaultHotKeyPrevChapter;
+            key_from_mark_add = AudioSettings.DefaultHotKeyMarkAdd;
+            ReadSetting();
         }
 
         // キャンセルボタン時

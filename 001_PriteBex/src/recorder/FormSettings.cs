@@ -15,6 +15,44 @@ namespace recorder
         }
 
         /// <summary>
+        /// Settingsフォームの表示
+        /// </summary>
+        private void ReadSetting()
+        {
+            AudioSettings settings = AudioSettings.Instance();
+            comboBoxAudioQuality.SelectedIndex = settings.GetAudioQuality();
+            comboBoxSampleRate.SelectedIndex = settings.GetSampleRateIndex();
+            comboBoxChannnel.SelectedIndex = settings.GetChannelIndex();
+            comboBoxCodec.SelectedIndex = settings.GetAudioCodec();
+
+            checkBoxEchoCancel.Checked = settings.GetEchoCancel();
+            checkBoxAacProQuality.Checked = settings.GetAacProQuality();
+            checkBoxAlwaysShowFront.Checked = settings.GetAlwaysShowFront();
+            checkBoxSilenceTrim.Checked = settings.GetSilenceTrim();
+            checkBoxNoiseCancel.Checked = settings.GetNoiseCancel();
+            checkBox_SilenceRecording.Checked = settings.GetSilenceRecording();
+        }
+
+        /// <summary>
+        /// Settingsフォームの値保存
+        /// </summary>
+        private void SaveSetting()
+        {
+            AudioSettings settings = AudioSettings.Instance();
+            settings.SetAudioQuality(comboBoxAudioQuality.SelectedIndex);
+            settings.SetSampleRateIndex(comboBoxSampleRate.SelectedIndex);
+            settings.SetChannelIndex(comboBoxChannnel.SelectedIndex);
+            settings.SetAudioCodec(comboBoxCodec.SelectedIndex);
+
+            settings.SetEchoCancel(checkBoxEchoCancel.Checked);
+            settings.SetAacProQuality(checkBoxAacProQuality.Checked);
+            settings.SetAlwaysShowFront(checkBoxAlwaysShowFront.Checked);
+            settings.SetSilenceTrim(checkBoxSilenceTrim.Checked);
+            settings.SetNoiseCancel(checkBoxNoiseCancel.Checked);
+            settings.SetSilenceRecording(checkBox_SilenceRecording.Checked);
+        }
+
+        /// <summary>
         /// 設定ダイアログが表示された時
         /// </summary>
         /// <param name="sender"></param>

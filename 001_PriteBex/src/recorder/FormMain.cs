@@ -17,6 +17,7 @@ namespace recorder
 		private System.Windows.Forms.ToolStripMenuItem quickTipsMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem toolsMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem audioEditorMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem settingsMenuItem;
 
 		public FormMain()
 		{
@@ -57,6 +58,14 @@ namespace recorder
 			}
 		}
 
+		private void settingsMenuItem_Click(object sender, EventArgs e)
+		{
+			using (FormSettings form = new FormSettings())
+			{
+				form.ShowDialog(this);
+			}
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (components != null))
@@ -75,6 +84,7 @@ namespace recorder
 			this.quickTipsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.audioEditorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.settingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -115,7 +125,8 @@ namespace recorder
 			// toolsMenuItem
 			// 
 			this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.audioEditorMenuItem});
+            this.audioEditorMenuItem,
+            this.settingsMenuItem});
 			this.toolsMenuItem.Name = "toolsMenuItem";
 			this.toolsMenuItem.Text = "&Tools";
 			// 
@@ -124,6 +135,12 @@ namespace recorder
 			this.audioEditorMenuItem.Name = "audioEditorMenuItem";
 			this.audioEditorMenuItem.Text = "&Audio Editor...";
 			this.audioEditorMenuItem.Click += new System.EventHandler(this.audioEditorMenuItem_Click);
+			// 
+			// settingsMenuItem
+			// 
+			this.settingsMenuItem.Name = "settingsMenuItem";
+			this.settingsMenuItem.Text = "&Settings...";
+			this.settingsMenuItem.Click += new System.EventHandler(this.settingsMenuItem_Click);
 			// 
 			// FormMain
 			// 

@@ -19,6 +19,11 @@ namespace AppBase
         public abstract int GetBlockSize();
 
         // ----------------------------------------------------------------------
+        /** Columns of an id -> name list bound to a combo box. */
+        public const string KEY_COLUMN_ID = "id";
+        public const string KEY_COLUMN_NAME = "name";
+
+        // ----------------------------------------------------------------------
         /** Text of the common strings resource at key, or empty. */
         public string GetResourceText(string key)
         {

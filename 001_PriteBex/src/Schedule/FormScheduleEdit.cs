@@ -58,6 +58,63 @@ namespace recorder
             InitializeComponent();
         }
 
+        CheckBox[] _Days()
+        {
+            return new CheckBox[] { ck_sun, ck_mon, ck_tue, ck_wed, ck_thu, ck_fri, ck_sat };
+        }
+
+        private void FormScheduleEdit_Load(object sender, EventArgs e)
+        {
+            DateTime next = DateTime.Today.AddHours(DateTime.Now.Hour + 1);
+            ScheduleRecord item = new ScheduleRecord { Days = 0x7F, DateTo = DateTime.Today, TimeFrom = next.TimeOfDay, TimeTo = next.AddHours(1).TimeOfDay, Folder = AudioSettings.Instance().GetOutputDirectory() };
+
+            ScheduleStore dbUtils = new ScheduleStore();
+            if (_id > 0 && dbUtils.Open() == 0)
+            {
+                item = dbUtils.fcGet(_id) ?? item;
+                dbUtils.Close();
+            }
+
+            ck_hour_from_to.Checked = item.Kind == 0;
+            ck_daily.Checked = item.Kind == 1;
+            ck_week.Checked = item.Kind == 2;
+            for (int i = 0; i < 7; i++)
+            {
+                _Days()[i].Checked = (item.Days & (1 << i)) != 0;
+            }
+            dtm_date_to.Value = item.DateTo;
+            dtm_time_from.Value = DateTime.Today + item.TimeFrom;
+            dtm_time_to.Value = DateTime.Today + item.TimeTo;
+            cb_basic_action.SelectedIndex = item.Action;
+            txt_message.Text = item.Message;
+            txt_path.Text = item.Folder;
+            _Refesh_Schedule(item.Name);
+        }
+
+        private void btn_ok_Click(object sender, EventArgs e)
+        {
+            ScheduleRecord item = new ScheduleRecord { Id = _id };
+            item.Kind = ck_week.Checked ? 2 : ck_daily.Checked ? 1 : 0;
+            for (int i = 0; i < 7; i++)
+            {
+                item.Days |= _Days()[i].Checked ? 1 << i : 0;
+            }
+            item.DateTo = dtm_date_to.Value.Date;
+            item.TimeFrom = new TimeSpan(dtm_time_from.Value.Hour, dtm_time_from.Value.Minute, 0);
+            item.TimeTo = new TimeSpan(dtm_time_to.Value.Hour, dtm_time_to.Value.Minute, 0);
+            item.Name = lb_schedule.SelectedValue as string ?? "";
+            item.Action = cb_basic_action.SelectedIndex;
+            item.Message = txt_message.Text;
+            item.Folder = txt_path.Text;
+
+            ScheduleStore dbUtils = new ScheduleStore();
+            if (dbUtils.Open() == 0)
+            {
+                dbUtils.fSave(item);
+                dbUtils.Close();
+            }
+        }
+
         private void cancel_Click(object sender, EventArgs e)
         {
         }

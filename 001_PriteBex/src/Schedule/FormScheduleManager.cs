@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using AudioCore;
 
@@ -88,9 +90,30 @@ namespace recorder
             }
         }
 
+        void _InsertScheduleItem(ScheduleRecord item)
+        {
+            string sDays = "";
+            for (int i = 0; i < 7; i++)
+            {
+                if ((item.Days & (1 << i)) != 0)
+                {
+                    sDays += CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedDayNames[i] + " ";
+                }
+            }
+
+            ListViewItem row = new ListViewItem(item.Id.ToString());
+            row.SubItems.Add(item.Message);
+            row.SubItems.Add(item.DateTo.ToShortDateString());
+            row.SubItems.Add(item.TimeFrom.ToString(@"hh\:mm") + "-" + item.TimeTo.ToString(@"hh\:mm"));
+            row.SubItems.Add(sDays.Trim());
+            row.SubItems.Add(item.Folder);
+            row.Tag = item.Id;
+            lv_schedule_list.Items.Add(row);
+        }
+
         void _AddSchedule()
         {
-            FormScheduleAdd dlg = new FormScheduleAdd();
+            FormScheduleEdit dlg = new FormScheduleEdit();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 _Refresh_Schedule();
@@ -145,6 +168,12 @@ namespace recorder
             _Refresh_Schedule();
         }
 
+
+        // Mono has no Control.LogicalToDeviceUnits: scale by the display's DPI as .NET does.
+        private new int LogicalToDeviceUnits(int value)
+        {
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero)) return (int)Math.Round(value * g.DpiX / 96f);
+        }
 
         void _ResizeColumns()
         {
@@ -336,7 +365,6 @@ namespace recorder
             Name = "FormScheduleManager";
             FormClosing += FormScheduleManager_FormClosing;
             Load += FormScheduleManager_Load;
-            DpiChanged += FormScheduleManager_DpiChanged;
             contextMenuStrip.ResumeLayout(false);
             ResumeLayout(false);
         }

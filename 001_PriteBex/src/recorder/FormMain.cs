@@ -13,6 +13,7 @@ namespace recorder
 		private System.Windows.Forms.MenuStrip menuStrip;
 		private System.Windows.Forms.ToolStripMenuItem toolsMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem audioEditorMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem scheduleManagerMenuItem;
 
 		public FormMain()
 		{
@@ -23,6 +24,14 @@ namespace recorder
 		private void audioEditorMenuItem_Click(object sender, EventArgs e)
 		{
 			using (FormAudioEditor form = new FormAudioEditor())
+			{
+				form.ShowDialog(this);
+			}
+		}
+
+		private void scheduleManagerMenuItem_Click(object sender, EventArgs e)
+		{
+			using (FormScheduleManager form = new FormScheduleManager())
 			{
 				form.ShowDialog(this);
 			}
@@ -42,6 +51,7 @@ namespace recorder
 			this.menuStrip = new System.Windows.Forms.MenuStrip();
 			this.toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.audioEditorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.scheduleManagerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -54,7 +64,8 @@ namespace recorder
 			// toolsMenuItem
 			// 
 			this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.audioEditorMenuItem});
+            this.audioEditorMenuItem,
+            this.scheduleManagerMenuItem});
 			this.toolsMenuItem.Name = "toolsMenuItem";
 			this.toolsMenuItem.Text = "&Tools";
 			// 
@@ -63,6 +74,12 @@ namespace recorder
 			this.audioEditorMenuItem.Name = "audioEditorMenuItem";
 			this.audioEditorMenuItem.Text = "&Audio Editor...";
 			this.audioEditorMenuItem.Click += new System.EventHandler(this.audioEditorMenuItem_Click);
+			// 
+			// scheduleManagerMenuItem
+			// 
+			this.scheduleManagerMenuItem.Name = "scheduleManagerMenuItem";
+			this.scheduleManagerMenuItem.Text = "&Schedule Manager...";
+			this.scheduleManagerMenuItem.Click += new System.EventHandler(this.scheduleManagerMenuItem_Click);
 			// 
 			// FormMain
 			// 

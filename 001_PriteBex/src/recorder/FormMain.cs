@@ -18,6 +18,7 @@ namespace recorder
 		private System.Windows.Forms.ToolStripMenuItem toolsMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem audioEditorMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem settingsMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem scheduleManagerMenuItem;
 
 		public FormMain()
 		{
@@ -66,6 +67,14 @@ namespace recorder
 			}
 		}
 
+		private void scheduleManagerMenuItem_Click(object sender, EventArgs e)
+		{
+			using (FormScheduleManager form = new FormScheduleManager())
+			{
+				form.ShowDialog(this);
+			}
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (components != null))
@@ -85,6 +94,7 @@ namespace recorder
 			this.toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.audioEditorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.settingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.scheduleManagerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -126,7 +136,8 @@ namespace recorder
 			// 
 			this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.audioEditorMenuItem,
-            this.settingsMenuItem});
+            this.settingsMenuItem,
+            this.scheduleManagerMenuItem});
 			this.toolsMenuItem.Name = "toolsMenuItem";
 			this.toolsMenuItem.Text = "&Tools";
 			// 
@@ -141,6 +152,12 @@ namespace recorder
 			this.settingsMenuItem.Name = "settingsMenuItem";
 			this.settingsMenuItem.Text = "&Settings...";
 			this.settingsMenuItem.Click += new System.EventHandler(this.settingsMenuItem_Click);
+			// 
+			// scheduleManagerMenuItem
+			// 
+			this.scheduleManagerMenuItem.Name = "scheduleManagerMenuItem";
+			this.scheduleManagerMenuItem.Text = "&Schedule Manager...";
+			this.scheduleManagerMenuItem.Click += new System.EventHandler(this.scheduleManagerMenuItem_Click);
 			// 
 			// FormMain
 			// 

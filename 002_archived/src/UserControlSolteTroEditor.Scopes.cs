@@ -7,7 +7,7 @@ namespace ObreLor
 {
     public partial class UserControlSolteTroEditor : UserControl
     {
-        private int LogicalToDeviceUnits(int value)
+        private new int LogicalToDeviceUnits(int value)
         {
             using (Graphics graphics = Graphics.FromHwnd(IntPtr.Zero))
             {

@@ -122,7 +122,7 @@ namespace AudioEditor
             return 0;
         }
 
-        private int LogicalToDeviceUnits(int value)
+        private new int LogicalToDeviceUnits(int value)
         {
             using (Graphics graphics = Graphics.FromHwnd(System.IntPtr.Zero))
             {

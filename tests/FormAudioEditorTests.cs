@@ -112,12 +112,19 @@ public class FormAudioEditorTests : IDisposable
     public void Closing_StopsPlaybackAndRemovesTheCacheFile()
     {
         Open();
-        string cache = Ui.Run(Editor.GetAudioInfoAsync());
+        UserControlSolteTroEditor editor = Editor;
+        string cache = Ui.Run(editor.GetAudioInfoAsync());
         Assert.True(File.Exists(cache));
         Click("menuItemRange");
-        Ui.Pump(() => Editor.CanSeek());
-        // The close handler itself: a real Close() here also destroys the window that the stop reports back to.
-        Ui.Call(form, "FormAudioEditor_FormClosed", form, new FormClosedEventArgs(CloseReason.UserClosing));
-        Ui.Pump(() => !File.Exists(cache) && !Editor.CanSeek());
+        Ui.Pump(() => editor.CanSeek());
+        Exception thrown = null;
+        UnhandledExceptionEventHandler seen = (s, e) => thrown = (Exception)e.ExceptionObject;
+        AppDomain.CurrentDomain.UnhandledException += seen;
+        form.Close(); // the window goes while the engine is still playing
+        Ui.Pump(() => !File.Exists(cache) && !editor.CanSeek());
+        var clock = Stopwatch.StartNew();
+        Ui.Pump(() => clock.ElapsedMilliseconds > 300);
+        AppDomain.CurrentDomain.UnhandledException -= seen;
+        Assert.Null(thrown);
     }
 }

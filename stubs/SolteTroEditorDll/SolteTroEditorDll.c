@@ -484,10 +484,13 @@ static void *play_thread(void *arg)
         pos = b + (uint64_t)(secs * RATE);
         if (pos > en) pos = en;
         if (e->ppos) e->ppos(pos, en, CHANS);
-        if (e->pstep) e->pstep((int)((pos - b) * 100 / (en - b)), 0, 1, 1);
+        if (e->pstep && !__atomic_load_n(&e->stop, __ATOMIC_ACQUIRE))
+            e->pstep((int)((pos - b) * 100 / (en - b)), 0, 1, 1);
     }
     __atomic_store_n(&e->playing, 0, __ATOMIC_RELEASE);
-    if (e->pfinish) e->pfinish(0, RATE, CHANS);
+    /* Only the end of the range is reported: after StopPlay the caller's window may
+     * already be gone (a dialog closed during playback), so nothing is called back. */
+    if (e->pfinish && !__atomic_load_n(&e->stop, __ATOMIC_ACQUIRE)) e->pfinish(0, RATE, CHANS);
     return NULL;
 }
 

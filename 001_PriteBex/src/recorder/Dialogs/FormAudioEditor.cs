@@ -332,6 +332,7 @@ namespace recorder
 
 		private void FormAudioEditor_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			audioEditor.RemoveStatusChangedHandler(audioEditor_Modified);
 			audioEditor.CloseAudioAsync();
 		}
 

@@ -89,7 +89,7 @@ public class EditorTests : IDisposable
     public void SaveExportAndExportRange_WriteFilesOfTheRightLength()
     {
         Import();
-        string whole = Path.GetTempFileName() + ".wav", mp3 = Path.GetTempFileName() + ".mp3", part = Path.GetTempFileName() + ".wav";
+        string whole = Path.Combine(Ui.Scratch, "whole.wav"), mp3 = Path.Combine(Ui.Scratch, "whole.mp3"), part = Path.Combine(Ui.Scratch, "part.wav");
         Assert.Equal(0, Run(editor.SaveFileAsync(whole)));
         Assert.Equal(0, Run(editor.ExportAudioAsync(mp3)));
         Assert.Equal(0, Run(editor.ExportRangeAsync(part, Rate, 2 * Rate)));

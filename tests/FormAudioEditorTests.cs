@@ -102,7 +102,7 @@ public class FormAudioEditorTests : IDisposable
         Click("menuItemFirstAction", "0.900 0.900 0.900 1.800");
         bool saved = false;
         Editor.AddPositionRaisedHandler((s, e) => saved |= e.Width == 1000 && e.Height == 0);
-        string path = Path.Combine(Path.GetTempPath(), $"saved_{Guid.NewGuid():N}.wav");
+        string path = Path.Combine(Ui.Scratch, $"saved_{Guid.NewGuid():N}.wav");
         Click("saveMenuItem", null, path, "saveFileDialog");
         Ui.Pump(() => saved);
         Assert.InRange(new FileInfo(path).Length - 1.8 * 44100 * 4, 44, 200);

@@ -12,6 +12,15 @@ using Xunit;
 // Drives Windows Forms from a test the way the program's message loop does.
 static class Ui
 {
+    // The files the tests make, in one folder that each run starts empty.
+    public static readonly string Scratch = Path.Combine(Path.GetTempPath(), "PriteBexTests");
+
+    static Ui()
+    {
+        if (Directory.Exists(Scratch)) Directory.Delete(Scratch, true);
+        Directory.CreateDirectory(Scratch);
+    }
+
     // Pumps messages until the task ends (awaits in handlers resume on this thread).
     public static T Run<T>(Task<T> task, int seconds = 60)
     {
@@ -83,7 +92,7 @@ static class Ui
     // A stereo tone WAV of the given seconds, made with ffmpeg.
     public static string Tone(double seconds, int frequency = 440)
     {
-        string path = Path.Combine(Path.GetTempPath(), $"tone_{frequency}_{seconds}_{Guid.NewGuid():N}.wav");
+        string path = Path.Combine(Scratch, $"tone_{frequency}_{seconds}_{Guid.NewGuid():N}.wav");
         var p = Process.Start(new ProcessStartInfo("ffmpeg", $"-nostdin -loglevel error -y -f lavfi -i sine=frequency={frequency}:duration={seconds} -ac 2 -ar 44100 \"{path}\"") { UseShellExecute = false });
         p.WaitForExit();
         Assert.True(File.Exists(path));

@@ -61,6 +61,9 @@ public class EditorTests : IDisposable
         Assert.Contains("total", events);
         Assert.Contains("selection", events);
         Assert.Contains((1003, 0), notices);
+        // A mono source keeps its level (ffmpeg's sine has amplitude 1/8).
+        Assert.Equal(0, Run(editor.LoadFileAsync(Ui.Tone(1, 880, 1))));
+        Assert.Equal(0.125, Peak(0, Rate), 3);
     }
 
     [Fact]

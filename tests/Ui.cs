@@ -89,11 +89,11 @@ static class Ui
         }
     }
 
-    // A stereo tone WAV of the given seconds, made with ffmpeg.
-    public static string Tone(double seconds, int frequency = 440)
+    // A tone WAV of the given seconds (stereo unless told), made with ffmpeg.
+    public static string Tone(double seconds, int frequency = 440, int channels = 2)
     {
         string path = Path.Combine(Scratch, $"tone_{frequency}_{seconds}_{Guid.NewGuid():N}.wav");
-        var p = Process.Start(new ProcessStartInfo("ffmpeg", $"-nostdin -loglevel error -y -f lavfi -i sine=frequency={frequency}:duration={seconds} -ac 2 -ar 44100 \"{path}\"") { UseShellExecute = false });
+        var p = Process.Start(new ProcessStartInfo("ffmpeg", $"-nostdin -loglevel error -y -f lavfi -i sine=frequency={frequency}:duration={seconds} -ac {channels} -ar 44100 \"{path}\"") { UseShellExecute = false });
         p.WaitForExit();
         Assert.True(File.Exists(path));
         return path;

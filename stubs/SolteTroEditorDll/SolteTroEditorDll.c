@@ -219,13 +219,13 @@ static int ffmpeg(const char *const *args)
     return (WIFEXITED(st) && WEXITSTATUS(st) == 0) ? 0 : -1;
 }
 
-/* Any audio file -> samples in the inner format. */
+/* Any audio file -> samples in the inner format (a mono source goes into both channels at its own level). */
 static int decode_file(const char *path, Buf *out)
 {
     char raw[PATH_MAX];
     if (!is_file(path)) return -1;
     tmp_path(raw, "raw");
-    const char *a[] = { "-i", path, "-vn", "-f", "s16le", "-ar", "44100", "-ac", "2", raw, NULL };
+    const char *a[] = { "-i", path, "-vn", "-af", "pan=stereo|FL<FL+FC|FR<FR+FC", "-f", "s16le", "-ar", "44100", "-ac", "2", raw, NULL };
     int r = ffmpeg(a) == 0 ? read_raw(raw, out) : -1;
     unlink(raw);
     return r;

@@ -143,7 +143,7 @@ public class FormScheduleManagerTests : ScheduleScratch
     }
 
     [Fact]
-    public void Delete_RemovesTheSelectedRow_AndDeleteAllEmptiesTheList()
+    public void Delete_RemovesTheSelectedRow_AndTheCloseEntryClosesKeepingTheRest()
     {
         var a = Save(1, 0x7F, "a");
         Save(2, 0x22, "b");
@@ -152,7 +152,7 @@ public class FormScheduleManagerTests : ScheduleScratch
         Ui.Call(form, "btn_delete_Click", null, EventArgs.Empty);
         Assert.Equal(a.Id, Rows.Items.Cast<ListViewItem>().Single().Tag);
         Ui.Call(form, "close_Click", null, EventArgs.Empty);
-        Assert.Empty(Rows.Items);
-        Assert.Empty(Stored());
+        Assert.True(form.IsDisposed);
+        Assert.Equal(a.Id, Stored().Single().Id);
     }
 }

@@ -99,7 +99,7 @@ public class FormSettingsTests : IDisposable
         Assert.True(Box("checkBoxAlwaysShowFront").Checked);
     }
 
-    // The AAC/ALAC warning shows only with premium access and AAC or ALAC saved as the format.
+    // The AAC/ALAC warning shows only with premium access and AAC or ALAC chosen as the format (not the saved one).
     [Theory]
     [InlineData(1, 6, true)]
     [InlineData(1, 5, true)]
@@ -107,9 +107,10 @@ public class FormSettingsTests : IDisposable
     [InlineData(0, 6, false)]
     public void AacProQuality_WarnsAndUnticks_OnlyWithPremiumAndAacOrAlac(int premium, int codec, bool warns)
     {
-        Ui.Call(SavedSettings.Audio, "SetAudioCodec", codec);
+        Ui.Call(SavedSettings.Audio, "SetAudioCodec", codec == 8 ? 6 : 8);
         Ui.Call(SavedSettings.Audio, "ApplyFlag", premium);
         Open();
+        ((ComboBox)Ui.Get(form, "comboBoxCodec")).SelectedIndex = codec;
         Box("checkBoxAacProQuality").Checked = true;
         var seen = warns ? Ui.CloseNextModal() : null;
         Click("checkBoxAacProQualityWarning_Clicked");
@@ -120,9 +121,10 @@ public class FormSettingsTests : IDisposable
     [Fact]
     public void SilenceTrim_WithPremiumAndAac_WarnsAndUnticksBoth()
     {
-        Ui.Call(SavedSettings.Audio, "SetAudioCodec", 6);
+        Ui.Call(SavedSettings.Audio, "SetAudioCodec", 8);
         Ui.Call(SavedSettings.Audio, "ApplyFlag", 1);
         Open();
+        ((ComboBox)Ui.Get(form, "comboBoxCodec")).SelectedIndex = 6;
         Box("checkBoxSilenceTrim").Checked = true;
         var seen = Ui.CloseNextModal();
         Click("checkBoxSilenceTrim_Clicked");

@@ -19,7 +19,7 @@ namespace ObreLor
             {
                 await this.SetPlaybackRangeAsync(true, offset, offset);
             }
-            return 0;
+            return hr;
         }
         public async Task<int> SeekRangeAsync(ulong from, ulong to)
         {
@@ -65,7 +65,7 @@ namespace ObreLor
             {
                 await this.SetPlaybackRangeAsync(true, start, end);
             }
-            return 0;
+            return hr;
         }
         #endregion
 

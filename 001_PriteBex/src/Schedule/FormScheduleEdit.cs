@@ -113,6 +113,10 @@ namespace recorder
                 dbUtils.fSave(item);
                 dbUtils.Close();
             }
+            else
+            {
+                DialogResult = DialogResult.None;
+            }
         }
 
         private void cancel_Click(object sender, EventArgs e)

@@ -71,7 +71,7 @@ namespace recorder
 
         private void close_Click(object sender, EventArgs e)
         {
-            _Close();
+            this.Close();
         }
 
         void _Refresh_Schedule()

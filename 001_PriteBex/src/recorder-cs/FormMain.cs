@@ -283,7 +283,10 @@ namespace AudioCore
             }
             catch (System.Net.WebException ex) when (ex.Response != null)
             {
-                return new System.IO.StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
+                using (System.Net.WebResponse response = ex.Response)
+                {
+                    return new System.IO.StreamReader(response.GetResponseStream()).ReadToEnd();
+                }
             }
             catch (Exception ex) when (ex is System.Net.WebException || ex is UriFormatException || ex is NotSupportedException)
             {

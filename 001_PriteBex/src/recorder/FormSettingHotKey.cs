@@ -111,6 +111,7 @@ namespace recorder
                 key_from_record_start = dialog.m_key_from_fhks;
                 ReadSetting();
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -128,6 +129,7 @@ namespace recorder
                 key_from_record_pause = dialog.m_key_from_fhks;
                 ReadSetting();
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -145,6 +147,7 @@ namespace recorder
                 key_from_next_chapter = dialog.m_key_from_fhks;
                 ReadSetting();
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -162,6 +165,7 @@ namespace recorder
                 key_from_prev_chapter = dialog.m_key_from_fhks;
                 ReadSetting();
             }
+            dialog.Dispose();
         }
 
         /// <summary>
@@ -179,6 +183,7 @@ namespace recorder
                 key_from_mark_add = dialog.m_key_from_fhks;
                 ReadSetting();
             }
+            dialog.Dispose();
         }
     }
 }

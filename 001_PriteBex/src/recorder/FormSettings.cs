@@ -131,7 +131,7 @@ namespace recorder
         {
             if (AudioSettings.Instance().HasPremiumAccess())
             {
-                int codec = AudioSettings.Instance().GetAudioCodec();
+                int codec = comboBoxCodec.SelectedIndex;
                 if (codec == AudioSettings.mi_AAC || codec == AudioSettings.mi_ALAC)
                 {
                     string title = AudioSettings.Instance().GetDefaultName();
@@ -155,7 +155,7 @@ namespace recorder
         {
             if (AudioSettings.Instance().HasPremiumAccess())
             {
-                int codec = AudioSettings.Instance().GetAudioCodec();
+                int codec = comboBoxCodec.SelectedIndex;
                 if (codec == AudioSettings.mi_AAC || codec == AudioSettings.mi_ALAC)
                 {
                     string title = AudioSettings.Instance().GetDefaultName();
@@ -177,6 +177,7 @@ namespace recorder
             FormSettingHotKey formSettingHotKey = new FormSettingHotKey();
 
             formSettingHotKey.ShowDialog();
+            formSettingHotKey.Dispose();
 
             return;
         }

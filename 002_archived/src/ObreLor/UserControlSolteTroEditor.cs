@@ -392,7 +392,7 @@ namespace ObreLor
             Dimensions value = new Dimensions();
             value.Width = width;
             value.Height = height;
-            this.positionRaisedHandler(this, value);
+            this.positionRaisedHandler?.Invoke(this, value);
         }
 
         private void SafeRaisePositionEvent(int width, int height)
@@ -417,7 +417,7 @@ namespace ObreLor
             {
                 count = 1;
             }
-            float step = 100 / count;
+            float step = 100f / count;
             float partial = step * ((float)percent / 100f);
             int progress = (int)((float)(index - 1) * step + partial);
             if (progress > 100)

@@ -38,11 +38,12 @@ namespace ObreLor
             ulong start = selectionStart;
             ulong end = selectionEnd;
             string label = string.Format(StringTable.GetString27(), index);
-            if (await DrawNamedRangeAsync(116, start, end, label) == 0)
+            int result = await DrawNamedRangeAsync(116, start, end, label);
+            if (result == 0)
             {
                 await SetPlaybackRangeAsync(true, start, end);
             }
-            return 0;
+            return result;
         }
 
         public async Task<int> InsertScaledRangeAsync(double ratio)
@@ -83,11 +84,12 @@ namespace ObreLor
             ulong start = selectionStart;
             ulong end = selectionEnd;
             string label = string.Format(StringTable.GetString28(), index);
-            if (await DrawNamedRangeAsync(115, start, end, label) == 0)
+            int result = await DrawNamedRangeAsync(115, start, end, label);
+            if (result == 0)
             {
                 await SetPlaybackRangeAsync(true, start, end);
             }
-            return 0;
+            return result;
         }
 
         public async Task<int> ApplyParameterizedCommandAsync(string label, int index, int count, int flags)

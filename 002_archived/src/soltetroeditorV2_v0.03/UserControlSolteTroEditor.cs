@@ -113,6 +113,8 @@ namespace ObreLor
                 Point p1 = new Point(0, bmp_height / 2);
                 Point p2 = new Point(bmp_width, bmp_height / 2);
                 graph.DrawLine(pn, p1, p2);
+                pn.Dispose();
+                graph.Dispose();
             }
 
             if (waveformBox.Image != null)
@@ -148,6 +150,7 @@ namespace ObreLor
                 double end = (double)selectionEnd / (double)audioSamples;
                 DrawSelection(paint, start, end);
             }
+            graph2.Dispose();
             waveformBox.Image = bmp;
 
             return 0;
@@ -199,6 +202,8 @@ namespace ObreLor
             Point pos1 = new Point(rect_x, rect_center_y);
             Point pos2 = new Point(rect_x + rect_width, rect_center_y);
             pe.Graphics.DrawLine(pen, pos1, pos2);
+            brush.Dispose();
+            pen.Dispose();
             return 0;
         }
 
@@ -279,6 +284,9 @@ namespace ObreLor
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Near;
             pe.Graphics.DrawString(name, font, brush, rect_x + 18, rect_y + 18, sf);
+            font.Dispose();
+            brush.Dispose();
+            sf.Dispose();
 
             // 波形の描画
             int split_margin = 0;
@@ -383,6 +391,7 @@ namespace ObreLor
             SolidBrush br = new SolidBrush(AudioEditor.ThemeColors.BrightGreen);
             pe.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             pe.Graphics.FillClosedCurve(br, draw_points);
+            br.Dispose();
             return 0;
         }
 
@@ -427,6 +436,8 @@ namespace ObreLor
             Pen pen = new Pen(Color.White, penWidth);
             pe.Graphics.DrawLine(pen, start_pos, rect_y, start_pos, rect_y + rect_height);
             pe.Graphics.DrawLine(pen, end_pos, rect_y, end_pos, rect_y + rect_height);
+            brush.Dispose();
+            pen.Dispose();
 
             return 0;
         }
@@ -461,6 +472,7 @@ namespace ObreLor
                 Point pos1 = new Point((int)(rect_width * start), 0);
                 Point pos2 = new Point((int)(rect_width * start), rect_height);
                 pe.Graphics.DrawLine(pen, pos1, pos2);
+                pen.Dispose();
             }
 
             return 0;

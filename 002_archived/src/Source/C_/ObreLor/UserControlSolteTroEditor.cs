@@ -141,6 +141,7 @@ namespace ObreLor
             myGraphics.Dispose();
             p.Dispose();
             myPen.Dispose();
+            myBrush.Dispose();
             return myBitmap;
         }
 
@@ -167,6 +168,7 @@ namespace ObreLor
             myGraphics.Dispose();
             p.Dispose();
             myPen.Dispose();
+            myBrush.Dispose();
             return myBitmap;
         }
 
@@ -176,6 +178,8 @@ namespace ObreLor
             int h = startHandleTop.Height;
             Bitmap b1 = createDownArrowBitmap(w, h);
             Bitmap b2 = createUpArrowBitmap(w, h);
+            startHandleTop.Image?.Dispose();
+            beginMarker.Image?.Dispose();
             startHandleTop.Image = b1;
             endHandleTop.Image = b1;
             beginMarker.Image = b2;

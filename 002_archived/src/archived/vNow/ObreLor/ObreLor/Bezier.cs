@@ -36,7 +36,7 @@ namespace AudioEditor
             {
                 for (int i = 0; i < n; i++)
                 {
-                    FloatPoint newp = FloatPoint.Create(-1, -1);
+                    FloatPoint newp = FloatPoint.Create(float.NaN, float.NaN);
                     cpn1.Add(newp);
                 }
 
@@ -116,7 +116,7 @@ namespace AudioEditor
                 {
                     FloatPoint vnex = cpn1[i + 1];
 
-                    if (vnex.X != -1)
+                    if (!float.IsNaN(vnex.X))
                     {
                         float ci = c[i];
                         float bi = b[i];
@@ -138,7 +138,7 @@ namespace AudioEditor
                         FloatPoint p = dataPoints[i + 1];
                         FloatPoint p1 = cpn1[i];
 
-                        if (p1.X != -1)
+                        if (!float.IsNaN(p1.X))
                         {
                             float x = ((float)(p.X + p1.X)) / 2.0f;
                             float y = ((float)(p.Y + p1.Y)) / 2.0f;
@@ -151,7 +151,7 @@ namespace AudioEditor
                     {
                         FloatPoint p = dataPoints[i + 1];
                         FloatPoint p1 = cpn1[i + 1];
-                        if (p1.X != -1)
+                        if (!float.IsNaN(p1.X))
                         {
                             float x = 2.0f * p.X - p1.X;
                             float y = 2.0f * p.Y - p1.Y;

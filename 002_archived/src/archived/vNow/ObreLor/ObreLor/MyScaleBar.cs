@@ -41,6 +41,7 @@ namespace AudioEditor
             PaintEventArgs paint = new PaintEventArgs(this.CreateGraphics(), rc);
 
             _OnPaint(paint);
+            paint.Graphics.Dispose();
         }
 
         private int _OnPaint(PaintEventArgs e)
@@ -116,8 +117,12 @@ namespace AudioEditor
                         format.Alignment = StringAlignment.Center;
 
                     e.Graphics.DrawString(s, font, b, endp.X, endp.Y, format);
+                    font.Dispose();
+                    b.Dispose();
+                    format.Dispose();
                 }
             }
+            pen.Dispose();
 
             return 0;
         }

@@ -30,7 +30,7 @@ public class EditorTests : IDisposable
 
     public void Dispose()
     {
-        editor.GetPosition();
+        editor.ClearCache();
         host.Dispose();
     }
 
@@ -41,7 +41,7 @@ public class EditorTests : IDisposable
     // Peak of the left channel in the engine's cache file, frames [from, to).
     double Peak(ulong from, ulong to)
     {
-        byte[] pcm = File.ReadAllBytes(Ui.Run(editor.GetTitleAsync()));
+        byte[] pcm = File.ReadAllBytes(Ui.Run(editor.GetLocalCacheFileAsync()));
         int peak = 0;
         for (ulong i = from; i < to; i++)
             peak = Math.Max(peak, Math.Abs((int)BitConverter.ToInt16(pcm, (int)(i * 4))));
@@ -80,10 +80,10 @@ public class EditorTests : IDisposable
     {
         Import();
         string copy = Path.GetTempFileName();
-        File.Copy(Ui.Run(editor.GetTitleAsync()), copy, true);
+        File.Copy(Ui.Run(editor.GetLocalCacheFileAsync()), copy, true);
         Import(1);
         Assert.Equal(Rate, editor.AudioSamples);
-        Assert.Equal(0, Run(editor.OpenAudioAsync(copy)));
+        Assert.Equal(0, Run(editor.RestoreFromPcmFileAsync(copy)));
         Assert.Equal(Three, editor.AudioSamples);
         Assert.Contains((1004, 0), notices);
     }
@@ -110,12 +110,12 @@ public class EditorTests : IDisposable
     public void UndoAndRedo_RestoreTheEdit()
     {
         Import();
-        Run(editor.ResetAsync());
+        Run(editor.CutAsync());
         Assert.Equal(Three - (ulong)(Three * 0.7) + (ulong)(Three * 0.3), editor.AudioSamples);
-        Assert.True(editor.HasAudioData());
-        Assert.Equal(0, Run(editor.PlayAsync()));
+        Assert.True(editor.CanUndo());
+        Assert.Equal(0, Run(editor.UndoAsync()));
         Assert.Equal(Three, editor.AudioSamples);
-        Assert.True(editor.IsAudioPlaying());
+        Assert.True(editor.CanRedo());
         Assert.Equal(0, Run(editor.ReloadAsync()));
         Assert.True(editor.AudioSamples < Three);
         Assert.Contains((1001, 0), notices);
@@ -126,7 +126,7 @@ public class EditorTests : IDisposable
     public void UndoAndRedo_WithNothingToDo_ReturnMinusOneAndNotify()
     {
         Import();
-        Assert.Equal(-1, Run(editor.PlayAsync()));
+        Assert.Equal(-1, Run(editor.UndoAsync()));
         Assert.Equal(-1, Run(editor.ReloadAsync()));
         Assert.Contains((1001, -1), notices);
         Assert.Contains((1002, -1), notices);
@@ -137,16 +137,16 @@ public class EditorTests : IDisposable
     {
         Import();
         ulong begin = editor.BeginPosition, length = editor.EndPosition - begin;
-        Assert.Equal(0, Run(editor.ApplyEffectsAsync()));
-        Assert.True(editor.HasData());
+        Assert.Equal(0, Run(editor.CopyAsync()));
+        Assert.True(editor.CanPaste());
         Assert.Equal(Three, editor.AudioSamples);
-        Assert.Equal(0, Run(editor.ResetAsync()));
+        Assert.Equal(0, Run(editor.CutAsync()));
         Assert.Equal(Three - length, editor.AudioSamples);
         Assert.Equal(begin, editor.EndPosition);
         Assert.Equal(0, Run(editor.PasteAsync()));
         Assert.Equal(Three, editor.AudioSamples);
         Assert.Equal(begin + length, editor.EndPosition);
-        Assert.Equal(0, Run(editor.ClearAudioAsync()));
+        Assert.Equal(0, Run(editor.DeleteAsync()));
         Assert.Equal(Three - length, editor.AudioSamples);
     }
 
@@ -155,11 +155,11 @@ public class EditorTests : IDisposable
     {
         Import();
         editor.Selected = false;
-        Run(editor.ApplyEffectsAsync());
-        Run(editor.ResetAsync());
-        Run(editor.ClearAudioAsync());
-        Assert.False(editor.HasData());
-        Assert.False(editor.HasAudioData());
+        Run(editor.CopyAsync());
+        Run(editor.CutAsync());
+        Run(editor.DeleteAsync());
+        Assert.False(editor.CanPaste());
+        Assert.False(editor.CanUndo());
         Assert.Equal(Three, editor.AudioSamples);
     }
 
@@ -170,7 +170,7 @@ public class EditorTests : IDisposable
         editor.BeginPosition = 0;
         Assert.Equal(0, Run(editor.InsertAtCursorAsync(Ui.Tone(1))));
         Assert.Equal(Three + Rate, editor.AudioSamples);
-        Assert.Equal(0, Run(editor.InsertScaledRangeAsync(0.5)));
+        Assert.Equal(0, Run(editor.InsertSilenceAsync(0.5)));
         Assert.Equal(Three + Rate + Rate / 2, editor.AudioSamples);
         Assert.Equal(Rate / 2, editor.EndPosition - editor.BeginPosition);
         Assert.Equal(0.0, Peak(editor.BeginPosition, editor.EndPosition));
@@ -206,11 +206,11 @@ public class EditorTests : IDisposable
     public void PlayRange_MovesThePositionAndStops()
     {
         Import();
-        Assert.Equal(0, Run(editor.SeekRangeAsync(0, 2 * Rate)));
-        Assert.True(editor.CanSeek());
+        Assert.Equal(0, Run(editor.PlayRangeAsync(0, 2 * Rate)));
+        Assert.True(editor.IsPlaying());
         Ui.Pump(() => editor.GetCurrentPosition() > 0, 5);
         Assert.Equal(0, Run(editor.StopAsync()));
-        Assert.False(editor.CanSeek());
+        Assert.False(editor.IsPlaying());
         Assert.Contains((1006, 0), notices);
         Assert.Contains((1007, 0), notices);
     }
@@ -221,9 +221,9 @@ public class EditorTests : IDisposable
         Import();
         string cache = Ui.Run(editor.GetAudioInfoAsync());
         Assert.True(File.Exists(cache));
-        Run(editor.SeekRangeAsync(0, 2 * Rate));
+        Run(editor.PlayRangeAsync(0, 2 * Rate));
         Assert.Equal(0, Run(editor.CloseAudioAsync()));
-        Assert.False(editor.CanSeek());
+        Assert.False(editor.IsPlaying());
         Assert.False(File.Exists(cache));
     }
 

@@ -20,7 +20,7 @@ public class FormAudioEditorTests : IDisposable
 
     public void Dispose()
     {
-        Editor.GetPosition();
+        Editor.ClearCache();
         form.Dispose();
     }
 
@@ -87,7 +87,7 @@ public class FormAudioEditorTests : IDisposable
         Click("menuItemRange");
         Ui.Pump(() => Position() > 1.2);
         Click("menuItemExport");
-        Ui.Pump(() => !Editor.CanSeek());
+        Ui.Pump(() => !Editor.IsPlaying());
         double stopped = Position();
         var clock = Stopwatch.StartNew();
         Ui.Pump(() => clock.ElapsedMilliseconds > 500);
@@ -116,12 +116,12 @@ public class FormAudioEditorTests : IDisposable
         string cache = Ui.Run(editor.GetAudioInfoAsync());
         Assert.True(File.Exists(cache));
         Click("menuItemRange");
-        Ui.Pump(() => editor.CanSeek());
+        Ui.Pump(() => editor.IsPlaying());
         Exception thrown = null;
         UnhandledExceptionEventHandler seen = (s, e) => thrown = (Exception)e.ExceptionObject;
         AppDomain.CurrentDomain.UnhandledException += seen;
         form.Close(); // the window goes while the engine is still playing
-        Ui.Pump(() => !File.Exists(cache) && !editor.CanSeek());
+        Ui.Pump(() => !File.Exists(cache) && !editor.IsPlaying());
         var clock = Stopwatch.StartNew();
         Ui.Pump(() => clock.ElapsedMilliseconds > 300);
         AppDomain.CurrentDomain.UnhandledException -= seen;

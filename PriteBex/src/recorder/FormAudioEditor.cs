@@ -327,7 +327,7 @@ namespace recorder
 
 		private async void menuItemFirstAction_Click(object sender, System.EventArgs e)
 		{
-			await audioEditor.ResetAsync();
+			await audioEditor.CutAsync();
 		}
 
 		private void FormAudioEditor_FormClosed(object sender, FormClosedEventArgs e)
@@ -348,7 +348,7 @@ namespace recorder
 
 		private async void menuItemSecondAction_Click(object sender, System.EventArgs e)
 		{
-			await audioEditor.ApplyEffectsAsync();
+			await audioEditor.CopyAsync();
 		}
 
 		private void audioEditor_Load(object sender, System.EventArgs e)
@@ -367,9 +367,9 @@ namespace recorder
 			ulong position = audioEditor.GetCurrentPosition();
 
 			if (position > start && position < end)
-				await audioEditor.SeekRangeAsync(position, end);
+				await audioEditor.PlayRangeAsync(position, end);
 			else
-				await audioEditor.SeekRangeAsync(start, end);
+				await audioEditor.PlayRangeAsync(start, end);
 		}
 
 		private async void openMenuItem_Click(object sender, System.EventArgs e)

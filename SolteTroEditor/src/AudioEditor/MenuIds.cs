@@ -2,13 +2,13 @@ namespace AudioEditor
 {
     internal class MenuIds
     {
-        public const int MenuItem100 = 100;
-        public const int MenuItem101 = 101;
-        public const int MenuItem102 = 102;
-        public const int MenuItem103 = 103;
+        public const int Copy = 100;
+        public const int Cut = 101;
+        public const int Paste = 102;
+        public const int InsertFile = 103;
         public const int MenuItem104 = 104;
-        public const int MenuItem105 = 105;
-        public const int MenuItem106 = 106;
+        public const int Delete = 105;
+        public const int InsertSilence = 106;
         public const int MenuItem107 = 107;
         public const int MenuItem108 = 108;
         public const int MenuItem109 = 109;

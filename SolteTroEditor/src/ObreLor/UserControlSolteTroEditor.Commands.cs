@@ -14,44 +14,43 @@ namespace ObreLor
             ulong offset = this.selectionStart;
             NativeEditor.GetClipboardSampleCount(this.nativeHandle);
 
-            int hr = await this.DrawNamedRangeAsync(103, offset, 0ul, path);
+            int hr = await this.RunStringCommandAsync(MenuIds.InsertFile, offset, 0ul, path);
             if (hr == 0)
             {
                 await this.SetPlaybackRangeAsync(true, offset, offset);
             }
             return hr;
         }
-        public async Task<int> SeekRangeAsync(ulong from, ulong to)
+        public async Task<int> PlayRangeAsync(ulong from, ulong to)
         {
-            var scope = new SegmentInvokeScope { owner = this, segmentFrom = from, segmentTo = to };
+            var scope = new PlayRangeJob { owner = this, begin = from, end = to };
             this.playbackTimer.Enabled = true;
 
-            int hr = await Task.Run<int>(scope.invokeSegmentRead);
-            this.SafeRaisePositionEvent(1006, hr);
+            int hr = await Task.Run<int>(scope.run);
+            this.SafeRaisePositionEvent(CommandIds.PlayRange, hr);
             return hr;
         }
-        private async Task<int> ReloadAudioAsync()
+        private async Task<int> RedoAsync()
         {
-            if (!this.IsAudioPlaying())
+            if (!this.CanRedo())
             {
-                this.SafeRaisePositionEvent(1002, -1);
+                this.SafeRaisePositionEvent(CommandIds.Redo, -1);
                 return -1;
             }
 
-            int hr = await Task.Run<int>(this.getFrameCount);
+            int hr = await Task.Run<int>(this.redoEdit);
             if (hr == 0)
             {
-                hr = await this.InitializeAudioAsync();
+                hr = await this.SyncAsync();
                 if (hr == 0)
                 {
-                    bool play = true;
                     ulong start = await this.GetLoopStartAsync();
                     ulong end = await this.GetLoopEndAsync();
-                    hr = await this.SetPlaybackRangeAsync(play, start, end);
+                    hr = await this.SetPlaybackRangeAsync(true, start, end);
                 }
             }
 
-            this.SafeRaisePositionEvent(1002, hr);
+            this.SafeRaisePositionEvent(CommandIds.Redo, hr);
             return hr;
         }
         private async Task<int> ApplyToSelectionAsync()
@@ -60,7 +59,7 @@ namespace ObreLor
             ulong end = this.selectionEnd;
             string label = string.Format(StringTable.GetString29(), (object)StringTable.GetString30());
 
-            int hr = await this.DrawNamedRangeAsync(111, start, end, label);
+            int hr = await this.RunStringCommandAsync(111, start, end, label);
             if (hr == 0)
             {
                 await this.SetPlaybackRangeAsync(true, start, end);
@@ -70,15 +69,15 @@ namespace ObreLor
         #endregion
 
         #region FILE
-        public async Task<int> OpenAudioAsync(string path)
+        public async Task<int> RestoreFromPcmFileAsync(string path)
         {
-            var scope = new ReadFileDataScope { owner = this, fileData = path };
+            var scope = new RestoreJob { owner = this, fileName = path };
             this.isReady = false;
 
-            int hr = await Task.Run<int>(scope.readFileData);
+            int hr = await Task.Run<int>(scope.run);
             if (hr == 0)
             {
-                hr = await this.InitializeAudioAsync();
+                hr = await this.SyncAsync();
                 if (hr == 0)
                 {
                     ulong count = await this.GetSampleCountAsync();
@@ -86,71 +85,71 @@ namespace ObreLor
                 }
             }
 
-            this.SafeRaisePositionEvent(1004, hr);
+            this.SafeRaisePositionEvent(CommandIds.Restore, hr);
             return hr;
         }
         public async Task<int> SaveFileAsync(string path)
         {
-            var scope = new ReadFileHeaderScope { owner = this, fileHeader = path };
+            var scope = new SaveJob { owner = this, fileName = path };
 
-            int hr = await Task.Run<int>(scope.readFileHeader);
-            this.SafeRaisePositionEvent(1000, hr);
+            int hr = await Task.Run<int>(scope.run);
+            this.SafeRaisePositionEvent(CommandIds.Save, hr);
             return hr;
         }
         #endregion
 
         #region PROCESS
-        private async Task<int> DrawRangeAsync(int channel, ulong sampleFrom, ulong sampleTo)
+        private async Task<int> RunCommandAsync(int command, ulong begin, ulong end)
         {
-            var scope = new ProcessSegmentScope { owner = this, channel = channel, sampleFrom = sampleFrom, sampleTo = sampleTo };
+            var scope = new CommandJob { owner = this, command = command, begin = begin, end = end };
 
-            int hr = await Task.Run<int>(scope.processSegment);
+            int hr = await Task.Run<int>(scope.run);
             if (hr == 0)
             {
-                hr = await this.InitializeAudioAsync();
+                hr = await this.SyncAsync();
             }
             return hr;
         }
-        private async Task<int> DrawRangeValueAsync(int channel, ulong start, ulong end, double scale)
+        private async Task<int> RunDoubleCommandAsync(int command, ulong start, ulong end, double value)
         {
-            var scope = new ProcessRateScope { owner = this, rateChannel = channel, rateStart = start, rateEnd = end, rateScale = scale };
+            var scope = new DoubleCommandJob { owner = this, command = command, begin = start, end = end, value = value };
 
-            int hr = await Task.Run<int>(scope.processRate);
+            int hr = await Task.Run<int>(scope.run);
             if (hr == 0)
             {
-                hr = await this.InitializeAudioAsync();
+                hr = await this.SyncAsync();
             }
             return hr;
         }
-        private async Task<int> DrawNamedRangeAsync(int channel, ulong start, ulong end, string label)
+        private async Task<int> RunStringCommandAsync(int command, ulong start, ulong end, string text)
         {
-            var scope = new ProcessNamedSegmentScope { owner = this, channelIndex = channel, sampleStart = start, sampleEnd = end, label = label };
+            var scope = new StringCommandJob { owner = this, command = command, begin = start, end = end, text = text };
 
-            int hr = await Task.Run<int>(scope.processNamedSegment);
+            int hr = await Task.Run<int>(scope.run);
             if (hr == 0)
             {
-                hr = await this.InitializeAudioAsync();
+                hr = await this.SyncAsync();
             }
             return hr;
         }
-        private async Task<int> DrawSelectionAsync(int channel, ulong start, ulong end, string label, int optionA, int optionB, int optionC)
+        private async Task<int> RunCommand4SIIIAsync(int command, ulong start, ulong end, string text, int optionA, int optionB, int optionC)
         {
-            var scope = new ProcessFullScope
+            var scope = new Command4SIIIJob
             {
                 owner = this,
-                fullChannel = channel,
-                fullStart = start,
-                fullEnd = end,
-                fullLabel = label,
-                fullOptionA = optionA,
-                fullOptionB = optionB,
-                fullOptionC = optionC
+                command = command,
+                begin = start,
+                end = end,
+                text = text,
+                optionA = optionA,
+                optionB = optionB,
+                optionC = optionC
             };
 
-            int hr = await Task.Run<int>(scope.processFull);
+            int hr = await Task.Run<int>(scope.run);
             if (hr == 0)
             {
-                hr = await this.InitializeAudioAsync();
+                hr = await this.SyncAsync();
             }
             return hr;
         }

@@ -12,13 +12,13 @@ namespace ObreLor
             if (e.Button == MouseButtons.Left)
             {
                 dragOffset.X = e.X;
-                isLooping = true;
+                isLeftThumbDragging = true;
             }
         }
 
         private void onLeftThumbMouseMove(object sender, MouseEventArgs e)
         {
-            if (isLooping)
+            if (isLeftThumbDragging)
             {
                 PictureBox ctrl = (PictureBox)sender;
                 ctrl.Left = e.X + ctrl.Left - dragOffset.X;
@@ -47,7 +47,7 @@ namespace ObreLor
 
         private void onLeftThumbMouseUp(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left) isLooping = false;
+            if (e.Button == MouseButtons.Left) isLeftThumbDragging = false;
         }
 
         private void onRightThumbMouseDown(object sender, MouseEventArgs e)
@@ -55,13 +55,13 @@ namespace ObreLor
             if (e.Button == MouseButtons.Left)
             {
                 dragOffset.X = e.X;
-                isBusy = true;
+                isRightThumbDragging = true;
             }
         }
 
         private void onRightThumbMouseMove(object sender, MouseEventArgs e)
         {
-            if (isBusy)
+            if (isRightThumbDragging)
             {
                 PictureBox ctrl = (PictureBox)sender;
                 ctrl.Left = e.X + ctrl.Left - dragOffset.X;
@@ -90,25 +90,25 @@ namespace ObreLor
 
         private void onRightThumbMouseUp(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left) isBusy = false;
+            if (e.Button == MouseButtons.Left) isRightThumbDragging = false;
         }
 
         private void onControlMouseUp(object sender, MouseEventArgs e)
         {
-            isPlaying = false;
+            isStartHandleDragging = false;
             isEndHandleDragging = false;
-            isLooping = false;
-            isBusy = false;
+            isLeftThumbDragging = false;
+            isRightThumbDragging = false;
         }
 
         private void onPaintRedraw(object sender, PaintEventArgs e)
         {
-            if (canSeek)
+            if (isFirstPaint)
             {
-                canSeek = false;
+                isFirstPaint = false;
                 RenderWaveform(false);
                 UpdateHandles();
-                playbackState.Refresh();
+                timeRuler.Refresh();
             }
         }
 
@@ -203,7 +203,7 @@ namespace ObreLor
             this.components = new System.ComponentModel.Container();
             this.playbackTimer = new System.Windows.Forms.Timer(this.components);
             this.scrollPanel = new AudioEditor.ScrollablePanel(this.components);
-            this.playbackState = new AudioEditor.TimeRuler(this.components);
+            this.timeRuler = new AudioEditor.TimeRuler(this.components);
             this.waveformBox = new System.Windows.Forms.PictureBox();
             this.bottomRightHandle = new System.Windows.Forms.PictureBox();
             this.beginMarker = new System.Windows.Forms.PictureBox();
@@ -219,7 +219,7 @@ namespace ObreLor
             this.SuspendLayout();
             this.playbackTimer.Tick += onTimerTick;
             this.scrollPanel.AutoScroll = true;
-            this.scrollPanel.Controls.Add(this.playbackState);
+            this.scrollPanel.Controls.Add(this.timeRuler);
             this.scrollPanel.Controls.Add(this.waveformBox);
             this.scrollPanel.Controls.Add(this.bottomRightHandle);
             this.scrollPanel.Controls.Add(this.beginMarker);
@@ -231,12 +231,12 @@ namespace ObreLor
             this.scrollPanel.Name = "panelWave";
             this.scrollPanel.Size = new System.Drawing.Size(770, 387);
             this.scrollPanel.TabIndex = 7;
-            this.playbackState.DurationTotal_Ms = 0.0;
-            this.playbackState.Location = new System.Drawing.Point(0, 16);
-            this.playbackState.Name = "rulerPanel";
-            this.playbackState.Size = new System.Drawing.Size(752, 30);
-            this.playbackState.TabIndex = 7;
-            this.playbackState.Text = "rulerPanel1";
+            this.timeRuler.DurationTotal_Ms = 0.0;
+            this.timeRuler.Location = new System.Drawing.Point(0, 16);
+            this.timeRuler.Name = "rulerPanel";
+            this.timeRuler.Size = new System.Drawing.Size(752, 30);
+            this.timeRuler.TabIndex = 7;
+            this.timeRuler.Text = "rulerPanel1";
             this.waveformBox.BackColor = System.Drawing.Color.Transparent;
             this.waveformBox.Location = new System.Drawing.Point(0, 46);
             this.waveformBox.Name = "picturePanel";
@@ -319,11 +319,11 @@ namespace ObreLor
             this.ResumeLayout(false);
         }
 
-        private int processAudioSegment()
+        private int fetchDrawData()
         {
             bufferWidth = 2048;
             bufferHeight = 2048;
-            int num = AudioEditor.NativeEditor.FetchDrawData(nativeHandle, leftChannel, bufferWidth, rightChannel, bufferHeight, audioSource, audioSink);
+            int num = AudioEditor.NativeEditor.FetchDrawData(nativeHandle, leftChannel, bufferWidth, rightChannel, bufferHeight, drawProgressCallback, drawFinishCallback);
             if (num == 0 && InvokeRequired)
                 Invoke(new MethodInvoker(refreshView));
             return num;
@@ -339,7 +339,7 @@ namespace ObreLor
             return AudioEditor.NativeEditor.GetSamplesPerChannel(nativeHandle);
         }
 
-        private int getChannelCount()
+        private int getSampleRate()
         {
             return AudioEditor.NativeEditor.GetInnerSampleRate(nativeHandle);
         }
@@ -354,22 +354,22 @@ namespace ObreLor
             return AudioEditor.NativeEditor.GetSavedEndPos(nativeHandle);
         }
 
-        private string getTitle()
+        private string getLocalCacheFile()
         {
             return AudioEditor.NativeEditor.GetLocalCacheFile(nativeHandle);
         }
 
-        private int getBitDepth()
+        private int undoEdit()
         {
             return AudioEditor.NativeEditor.UndoEdit(nativeHandle);
         }
 
-        private int getFrameCount()
+        private int redoEdit()
         {
             return AudioEditor.NativeEditor.RedoEdit(nativeHandle);
         }
 
-        private int queryFlags()
+        private int stopPlayback()
         {
             int num = AudioEditor.NativeEditor.StopPlayback(nativeHandle);
             if (loadCompletedHandler != null && InvokeRequired)

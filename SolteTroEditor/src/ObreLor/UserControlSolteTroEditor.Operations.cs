@@ -1,6 +1,7 @@
 namespace ObreLor;
 
 using System;
+using AudioEditor;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -15,60 +16,59 @@ public partial class UserControlSolteTroEditor : UserControl {
 	public delegate void RefreshRequestedHandler(object sender, EventArgs e);
 	public delegate void ItemActivatedHandler(object sender, EventArgs e);
 
-	public async Task<int> ExportRangeAsync(string filePath, ulong offset, ulong length) {
-		ReadSegmentScope scope = new ReadSegmentScope();
+	public async Task<int> ExportRangeAsync(string filePath, ulong begin, ulong end) {
+		SaveRangeJob scope = new SaveRangeJob();
 		scope.owner = this;
-		scope.segmentName = filePath;
-		scope.segmentStart = offset;
-		scope.segmentEnd = length;
-		int result = await Task.Run(() => scope.readSegment());
-		SafeRaisePositionEvent(1005, result);
+		scope.fileName = filePath;
+		scope.begin = begin;
+		scope.end = end;
+		int result = await Task.Run(() => scope.run());
+		SafeRaisePositionEvent(CommandIds.SaveRange, result);
 		return result;
 	}
 
-	private async Task<int> DisableAndRunAsync() {
+	private async Task<int> StopPlaybackAsync() {
 		playbackTimer.Enabled = false;
-		int result = await Task.Run(() => queryFlags());
-		SafeRaisePositionEvent(1007, result);
+		int result = await Task.Run(() => stopPlayback());
+		SafeRaisePositionEvent(CommandIds.Stop, result);
 		return result;
 	}
 
-	public async Task<int> PlayAsync() {
-		if (!HasAudioData()) {
-			SafeRaisePositionEvent(1001, -1);
+	public async Task<int> UndoAsync() {
+		if (!CanUndo()) {
+			SafeRaisePositionEvent(CommandIds.Undo, -1);
 			return -1;
 		}
-		int result = await Task.Run(() => getBitDepth());
+		int result = await Task.Run(() => undoEdit());
 		if (result == 0) {
-			result = await InitializeAudioAsync();
+			result = await SyncAsync();
 			if (result == 0) {
-				bool isReady = true;
 				ulong savedValue = await GetLoopStartAsync();
 				ulong endPosition = await GetLoopEndAsync();
-				result = await SetPlaybackRangeAsync(isReady, savedValue, endPosition);
+				result = await SetPlaybackRangeAsync(true, savedValue, endPosition);
 			}
 		}
-		SafeRaisePositionEvent(1001, result);
+		SafeRaisePositionEvent(CommandIds.Undo, result);
 		return result;
 	}
 
-	private async Task<int> ComputeValueAsync() {
-		return await Task.Run(() => processAudioSegment());
+	private async Task<int> FetchDrawDataAsync() {
+		return await Task.Run(() => fetchDrawData());
 	}
 
-	private async Task<int> SetPlaybackRangeAsync(bool verbose, ulong start, ulong count) {
-		PlaybackSyncScope scope = new PlaybackSyncScope();
+	private async Task<int> SetPlaybackRangeAsync(bool selected, ulong start, ulong end) {
+		SyncJob scope = new SyncJob();
 		scope.owner = this;
-		scope.isSelecting = verbose;
-		scope.rangeStart = start;
-		scope.rangeEnd = count;
-		return await Task.Run(() => scope.trySyncInvoke());
+		scope.selected = selected;
+		scope.begin = start;
+		scope.end = end;
+		return await Task.Run(() => scope.run());
 	}
 
-	private async Task<int> SetZoomAsync(float volume) {
-		ResizeScope scope = new ResizeScope();
+	private async Task<int> SetZoomAsync(float scale) {
+		ZoomJob scope = new ZoomJob();
 		scope.owner = this;
-		scope.scaleFactor = volume;
-		return await Task.Run(() => scope.tryResizeInvoke());
+		scope.scale = scale;
+		return await Task.Run(() => scope.run());
 	}
 }

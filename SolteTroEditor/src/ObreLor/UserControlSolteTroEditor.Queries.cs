@@ -18,14 +18,14 @@ namespace ObreLor
             return await Task.Run<ulong>(getLoopEnd);
         }
 
-        public async Task<string> GetTitleAsync()
+        public async Task<string> GetLocalCacheFileAsync()
         {
-            return await Task.Run<string>(getTitle);
+            return await Task.Run<string>(getLocalCacheFile);
         }
 
-        public async Task<int> LoadWaveformAsync()
+        public async Task<int> GetSampleRateAsync()
         {
-            return await Task.Run<int>(getChannelCount);
+            return await Task.Run<int>(getSampleRate);
         }
 
         public async Task<ulong> GetSampleCountAsync()
@@ -38,7 +38,7 @@ namespace ObreLor
             ulong start = selectionStart;
             ulong end = selectionEnd;
             string label = string.Format(StringTable.GetString27(), index);
-            int result = await DrawNamedRangeAsync(116, start, end, label);
+            int result = await RunStringCommandAsync(116, start, end, label);
             if (result == 0)
             {
                 await SetPlaybackRangeAsync(true, start, end);
@@ -46,14 +46,14 @@ namespace ObreLor
             return result;
         }
 
-        public async Task<int> InsertScaledRangeAsync(double ratio)
+        public async Task<int> InsertSilenceAsync(double seconds)
         {
             ulong start = selectionStart;
-            int result = await DrawRangeValueAsync(106, start, 0ul, ratio);
+            int result = await RunDoubleCommandAsync(MenuIds.InsertSilence, start, 0ul, seconds);
             if (result == 0)
             {
-                int rate = await LoadWaveformAsync();
-                ulong length = (ulong)(ratio * rate);
+                int rate = await GetSampleRateAsync();
+                ulong length = (ulong)(seconds * rate);
                 result = await SetPlaybackRangeAsync(true, start, start + length);
             }
             return result;
@@ -65,17 +65,17 @@ namespace ObreLor
             job.owner = this;
             job.fileName = filePath;
             isReady = false;
-            int result = await Task.Run<int>(job.readFileName);
+            int result = await Task.Run<int>(job.run);
             if (result == 0)
             {
-                result = await InitializeAudioAsync();
+                result = await SyncAsync();
                 if (result == 0)
                 {
                     ulong sampleCount = await GetSampleCountAsync();
                     result = await SetPlaybackRangeAsync(true, (ulong)(sampleCount * 0.3), (ulong)(sampleCount * 0.7));
                 }
             }
-            SafeRaisePositionEvent(1003, result);
+            SafeRaisePositionEvent(CommandIds.Import, result);
             return result;
         }
 
@@ -84,7 +84,7 @@ namespace ObreLor
             ulong start = selectionStart;
             ulong end = selectionEnd;
             string label = string.Format(StringTable.GetString28(), index);
-            int result = await DrawNamedRangeAsync(115, start, end, label);
+            int result = await RunStringCommandAsync(115, start, end, label);
             if (result == 0)
             {
                 await SetPlaybackRangeAsync(true, start, end);
@@ -96,7 +96,7 @@ namespace ObreLor
         {
             ulong start = selectionStart;
             ulong end = selectionEnd;
-            int result = await DrawSelectionAsync(104, start, end, label, index, count, flags);
+            int result = await RunCommand4SIIIAsync(104, start, end, label, index, count, flags);
             if (result == 0)
             {
                 result = await SetPlaybackRangeAsync(true, start, end);
@@ -114,7 +114,7 @@ namespace ObreLor
         public async Task<int> PasteAsync()
         {
             ulong start = selectionStart;
-            int result = await DrawRangeAsync(102, start, 0ul);
+            int result = await RunCommandAsync(MenuIds.Paste, start, 0ul);
             if (result == 0)
             {
                 ulong pastedCount = NativeEditor.GetClipboardSampleCount(nativeHandle);

@@ -20,129 +20,129 @@ namespace ObreLor
             public UserControlSolteTroEditor owner;
             public string fileName;
 
-            public int readFileName()
+            public int run()
             {
-                return NativeEditor.ImportFile(this.owner.nativeHandle, this.fileName, this.fileName.Length, this.owner.playbackCallback, this.owner.seekCallback);
+                return NativeEditor.ImportFile(this.owner.nativeHandle, this.fileName, this.fileName.Length, this.owner.commandProgressCallback, this.owner.commandFinishCallback);
             }
         }
 
-        private class ReadFileDataScope
+        private class RestoreJob
         {
             public UserControlSolteTroEditor owner;
-            public string fileData;
+            public string fileName;
 
-            public int readFileData()
+            public int run()
             {
-                return NativeEditor.RestoreFromPcmFile(this.owner.nativeHandle, this.fileData, this.fileData.Length, this.owner.playbackCallback, this.owner.seekCallback);
+                return NativeEditor.RestoreFromPcmFile(this.owner.nativeHandle, this.fileName, this.fileName.Length, this.owner.commandProgressCallback, this.owner.commandFinishCallback);
             }
         }
 
-        private class ReadFileHeaderScope
+        private class SaveJob
         {
             public UserControlSolteTroEditor owner;
-            public string fileHeader;
+            public string fileName;
 
-            public int readFileHeader()
+            public int run()
             {
-                return NativeEditor.SaveToFile(this.owner.nativeHandle, this.fileHeader, this.fileHeader.Length, this.owner.playbackCallback, this.owner.seekCallback);
+                return NativeEditor.SaveToFile(this.owner.nativeHandle, this.fileName, this.fileName.Length, this.owner.commandProgressCallback, this.owner.commandFinishCallback);
             }
         }
 
-        private class ReadSegmentScope
+        private class SaveRangeJob
         {
             public UserControlSolteTroEditor owner;
-            public string segmentName;
-            public ulong segmentStart;
-            public ulong segmentEnd;
+            public string fileName;
+            public ulong begin;
+            public ulong end;
 
-            public int readSegment()
+            public int run()
             {
-                return NativeEditor.SaveSelectionToFile(this.owner.nativeHandle, this.segmentName, this.segmentName.Length, this.segmentStart, this.segmentEnd, this.owner.playbackCallback, this.owner.seekCallback);
+                return NativeEditor.SaveSelectionToFile(this.owner.nativeHandle, this.fileName, this.fileName.Length, this.begin, this.end, this.owner.commandProgressCallback, this.owner.commandFinishCallback);
             }
         }
 
-        private class SegmentInvokeScope
+        private class PlayRangeJob
         {
             public UserControlSolteTroEditor owner;
-            public ulong segmentFrom;
-            public ulong segmentTo;
+            public ulong begin;
+            public ulong end;
 
-            public int invokeSegmentRead()
+            public int run()
             {
-                return NativeEditor.StartPlayback(this.owner.nativeHandle, this.segmentFrom, this.segmentTo, this.owner.playbackCallback, this.owner.positionCallback, this.owner.progressCallback);
+                return NativeEditor.StartPlayback(this.owner.nativeHandle, this.begin, this.end, this.owner.commandProgressCallback, this.owner.playFinishCallback, this.owner.playPositionCallback);
             }
         }
 
-        private class ProcessSegmentScope
+        private class CommandJob
         {
             public UserControlSolteTroEditor owner;
-            public int channel;
-            public ulong sampleFrom;
-            public ulong sampleTo;
+            public int command;
+            public ulong begin;
+            public ulong end;
 
-            public int processSegment()
+            public int run()
             {
-                return NativeEditor.RunCommand(this.owner.nativeHandle, this.channel, this.sampleFrom, this.sampleTo, this.owner.playbackCallback, this.owner.seekCallback);
+                return NativeEditor.RunCommand(this.owner.nativeHandle, this.command, this.begin, this.end, this.owner.commandProgressCallback, this.owner.commandFinishCallback);
             }
         }
 
-        private class ProcessRateScope
+        private class DoubleCommandJob
         {
             public UserControlSolteTroEditor owner;
-            public int rateChannel;
-            public ulong rateStart;
-            public ulong rateEnd;
-            public double rateScale;
+            public int command;
+            public ulong begin;
+            public ulong end;
+            public double value;
 
-            public int processRate()
+            public int run()
             {
-                return NativeEditor.RunDoubleCommand(this.owner.nativeHandle, this.rateChannel, this.rateStart, this.rateEnd, this.rateScale, this.owner.playbackCallback, this.owner.seekCallback);
+                return NativeEditor.RunDoubleCommand(this.owner.nativeHandle, this.command, this.begin, this.end, this.value, this.owner.commandProgressCallback, this.owner.commandFinishCallback);
             }
         }
 
-        private class ProcessNamedSegmentScope
+        private class StringCommandJob
         {
             public UserControlSolteTroEditor owner;
-            public int channelIndex;
-            public ulong sampleStart;
-            public ulong sampleEnd;
-            public string label;
+            public int command;
+            public ulong begin;
+            public ulong end;
+            public string text;
 
-            public int processNamedSegment()
+            public int run()
             {
-                return NativeEditor.RunStringCommand(this.owner.nativeHandle, this.channelIndex, this.sampleStart, this.sampleEnd, this.label, this.owner.playbackCallback, this.owner.seekCallback);
+                return NativeEditor.RunStringCommand(this.owner.nativeHandle, this.command, this.begin, this.end, this.text, this.owner.commandProgressCallback, this.owner.commandFinishCallback);
             }
         }
 
-        private class ProcessFullScope
+        private class Command4SIIIJob
         {
             public UserControlSolteTroEditor owner;
-            public int fullChannel;
-            public ulong fullStart;
-            public ulong fullEnd;
-            public string fullLabel;
-            public int fullOptionA;
-            public int fullOptionB;
-            public int fullOptionC;
+            public int command;
+            public ulong begin;
+            public ulong end;
+            public string text;
+            public int optionA;
+            public int optionB;
+            public int optionC;
 
-            public int processFull()
+            public int run()
             {
-                return NativeEditor.RunCommand4SIII(this.owner.nativeHandle, this.fullChannel, this.fullStart, this.fullEnd, this.fullLabel, this.fullOptionA, this.fullOptionB, this.fullOptionC, this.owner.playbackCallback, this.owner.seekCallback);
+                return NativeEditor.RunCommand4SIII(this.owner.nativeHandle, this.command, this.begin, this.end, this.text, this.optionA, this.optionB, this.optionC, this.owner.commandProgressCallback, this.owner.commandFinishCallback);
             }
         }
 
-        private class PlaybackSyncScope
+        private class SyncJob
         {
             public UserControlSolteTroEditor owner;
-            public bool isSelecting;
-            public ulong rangeStart;
-            public ulong rangeEnd;
+            public bool selected;
+            public ulong begin;
+            public ulong end;
 
-            public int trySyncInvoke()
+            public int run()
             {
                 ulong samples = NativeEditor.GetSamplesPerChannel(this.owner.nativeHandle);
                 int rate = NativeEditor.GetInnerSampleRate(this.owner.nativeHandle);
-                int result = this.owner.processAudioSegment();
+                int result = this.owner.fetchDrawData();
                 if (result != 0)
                 {
                     return result;
@@ -152,10 +152,10 @@ namespace ObreLor
                     UserControlSolteTroEditor editor = this.owner;
                     editor.audioSamples = samples;
                     editor.audioLengthMs = rate > 0 ? samples * 1000.0 / rate : 0.0;
-                    editor.playbackState.DurationTotal_Ms = editor.audioLengthMs;
-                    editor.hasSelection = this.isSelecting;
-                    editor.selectionStart = Math.Min(this.rangeStart, samples);
-                    editor.selectionEnd = Math.Min(this.rangeEnd, samples);
+                    editor.timeRuler.DurationTotal_Ms = editor.audioLengthMs;
+                    editor.hasSelection = this.selected;
+                    editor.selectionStart = Math.Min(this.begin, samples);
+                    editor.selectionEnd = Math.Min(this.end, samples);
                     editor.currentPosition = editor.selectionStart;
                     NativeEditor.SetSavedBeginPos(editor.nativeHandle, editor.selectionStart);
                     NativeEditor.SetSavedEndPos(editor.nativeHandle, editor.selectionEnd);
@@ -178,18 +178,18 @@ namespace ObreLor
             }
         }
 
-        private class ResizeScope
+        private class ZoomJob
         {
             public UserControlSolteTroEditor owner;
-            public float scaleFactor;
+            public float scale;
 
-            public int tryResizeInvoke()
+            public int run()
             {
                 MethodInvoker resize = delegate ()
                 {
-                    int width = (int)(this.owner.scrollPanel.ClientSize.Width * this.scaleFactor);
+                    int width = (int)(this.owner.scrollPanel.ClientSize.Width * this.scale);
                     this.owner.waveformBox.Width = width;
-                    this.owner.playbackState.Width = width;
+                    this.owner.timeRuler.Width = width;
                     this.owner.Redraw();
                 };
                 if (this.owner.InvokeRequired)

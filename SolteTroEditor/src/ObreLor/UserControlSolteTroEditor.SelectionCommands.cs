@@ -4,11 +4,12 @@ namespace ObreLor
 	using System.Threading.Tasks;
 	using System.Windows.Forms;
 
+	using AudioEditor;
 	using Strings;
 
 	public partial class UserControlSolteTroEditor : UserControl
 	{
-		public async Task<int> ApplyEffectsAsync()
+		public async Task<int> CopyAsync()
 		{
 		    if (!hasSelection)
                 return 0;
@@ -16,7 +17,7 @@ namespace ObreLor
 			ulong start = selectionStart;
 			ulong end = selectionEnd;
 
-            int result = await DrawRangeAsync(100, start, end);
+            int result = await RunCommandAsync(MenuIds.Copy, start, end);
 
             if (result == 0)
                 result = await SetPlaybackRangeAsync(true, selectionStart, selectionEnd);
@@ -24,7 +25,7 @@ namespace ObreLor
 			return result;
 		}
 
-		public async Task<int> ResetAsync()
+		public async Task<int> CutAsync()
 		{
 		    if (!hasSelection)
                 return 0;
@@ -33,7 +34,7 @@ namespace ObreLor
 
 			ulong end = selectionEnd;
 
-            int result = await DrawRangeAsync(101, start, end);
+            int result = await RunCommandAsync(MenuIds.Cut, start, end);
 
             if (result == 0)
                 result = await SetPlaybackRangeAsync(true, selectionStart, selectionStart);
@@ -41,7 +42,7 @@ namespace ObreLor
             return result;
 		}
 
-		public async Task<int> ClearAudioAsync()
+		public async Task<int> DeleteAsync()
 		{
 		    if (!hasSelection)
                 return 0;
@@ -50,7 +51,7 @@ namespace ObreLor
 
 			ulong end = selectionEnd;
 
-            int result = await DrawRangeAsync(105, start, end);
+            int result = await RunCommandAsync(MenuIds.Delete, start, end);
 
             if (result == 0)
                 result = await SetPlaybackRangeAsync(true, selectionStart, selectionStart);
@@ -63,7 +64,7 @@ namespace ObreLor
 			ulong start = selectionStart;
 			ulong end = selectionEnd;
 
-            if (await DrawRangeValueAsync(112, start, end, amount) == 0)
+            if (await RunDoubleCommandAsync(112, start, end, amount) == 0)
                 await SetPlaybackRangeAsync(true, start, end);
 
             return 0;
@@ -77,7 +78,7 @@ namespace ObreLor
 
             string command = string.Format(StringTable.GetString21(), value);
 
-            if (await DrawNamedRangeAsync(109, start, end, command) == 0)
+            if (await RunStringCommandAsync(109, start, end, command) == 0)
                 await SetPlaybackRangeAsync(true, start, end);
 
             return 0;
@@ -89,7 +90,7 @@ namespace ObreLor
 			ulong end = selectionEnd;
             string command = string.Format(StringTable.GetString20(), value);
 
-            if (await DrawNamedRangeAsync(110, start, end, command) == 0)
+            if (await RunStringCommandAsync(110, start, end, command) == 0)
                 await SetPlaybackRangeAsync(true, start, end);
 
             return 0;
@@ -102,7 +103,7 @@ namespace ObreLor
 
             string command = string.Format(StringTable.GetString22(), firstNumber, secondNumber, letter);
 
-            if (await DrawNamedRangeAsync(117, start, end, command) == 0)
+            if (await RunStringCommandAsync(117, start, end, command) == 0)
                 await SetPlaybackRangeAsync(true, start, end);
 
             return 0;
@@ -115,7 +116,7 @@ namespace ObreLor
 
             string command = string.Format(StringTable.GetString23(), firstNumber, secondNumber, letter);
 
-            if (await DrawNamedRangeAsync(118, start, end, command) == 0)
+            if (await RunStringCommandAsync(118, start, end, command) == 0)
                 await SetPlaybackRangeAsync(true, start, end);
 
             return 0;
@@ -127,7 +128,7 @@ namespace ObreLor
 			ulong end = selectionEnd;
 			string command = string.Format(StringTable.GetString24(), firstNumber, secondNumber, letter, thirdNumber);
 
-            if (await DrawNamedRangeAsync(118, start, end, command) == 0)
+            if (await RunStringCommandAsync(118, start, end, command) == 0)
                 await SetPlaybackRangeAsync(true, start, end);
 
             return 0;
@@ -144,7 +145,7 @@ namespace ObreLor
 
 			string command = string.Format(StringTable.GetString25(), length);
 
-            if (await DrawNamedRangeAsync(107, start, end, command) == 0)
+            if (await RunStringCommandAsync(107, start, end, command) == 0)
                 await SetPlaybackRangeAsync(true, start, end);
 
             return 0;
@@ -161,7 +162,7 @@ namespace ObreLor
 
 			string command = string.Format(StringTable.GetString26(), length);
 
-            if (await DrawNamedRangeAsync(108, start, end, command) == 0)
+            if (await RunStringCommandAsync(108, start, end, command) == 0)
                 await SetPlaybackRangeAsync(true, start, end);
 
             return 0;

@@ -29,16 +29,16 @@ namespace ObreLor
             RenderWaveform(true);
             UpdateHandles();
             audioLengthMs = 0.0;
-            playbackState.DurationTotal_Ms = audioLengthMs;
+            timeRuler.DurationTotal_Ms = audioLengthMs;
             return 0;
         }
 
-        public int GetPosition()
+        public int ClearCache()
         {
             return AudioEditor.NativeEditor.ClearEditorCache(nativeHandle);
         }
 
-        public Boolean HasData()
+        public Boolean CanPaste()
         {
             if (AudioEditor.NativeEditor.CanPaste(nativeHandle) == 0)
             {
@@ -54,7 +54,7 @@ namespace ObreLor
         {
             RenderWaveform(true);
             int ret = UpdateHandles();
-            playbackState.Refresh();
+            timeRuler.Refresh();
             return ret;
         }
 
@@ -487,9 +487,9 @@ namespace ObreLor
         {
             int scroll_bar_height = SystemInformation.HorizontalScrollBarHeight + 4;
 
-            if (playbackState.Width < this.Size.Width)
+            if (timeRuler.Width < this.Size.Width)
             {
-                playbackState.Width = this.Size.Width;
+                timeRuler.Width = this.Size.Width;
             }
             if (waveformBox.Width < this.Size.Width)
             {
@@ -504,13 +504,13 @@ namespace ObreLor
             {
                 scroll_bar_height = 0;
             }
-            playbackState.Left = 0;
+            timeRuler.Left = 0;
             waveformBox.Left = 0;
             progressBar.Left = 0;
-            waveformBox.Height = this.Size.Height - startHandleTop.Height - playbackState.Height - beginMarker.Height - progressBar.Height - scroll_bar_height;
+            waveformBox.Height = this.Size.Height - startHandleTop.Height - timeRuler.Height - beginMarker.Height - progressBar.Height - scroll_bar_height;
             startHandleTop.Top = endHandleTop.Top = 0;
-            playbackState.Top = startHandleTop.Top + startHandleTop.Height;
-            waveformBox.Top = playbackState.Top + playbackState.Height;
+            timeRuler.Top = startHandleTop.Top + startHandleTop.Height;
+            waveformBox.Top = timeRuler.Top + timeRuler.Height;
             beginMarker.Top = bottomRightHandle.Top = waveformBox.Top + waveformBox.Height;
             progressBar.Top = beginMarker.Top + beginMarker.Height;
         }
@@ -711,7 +711,7 @@ namespace ObreLor
             {
                 // 開始位置を現在のクリック位置に設定
                 dragOffset.X = e.X;
-                isPlaying = true;
+                isStartHandleDragging = true;
             }
         }
 
@@ -723,7 +723,7 @@ namespace ObreLor
         private void OnStartHandleMouseMove(object sender, MouseEventArgs e)
         {
             // 左クリックされた時で
-            if (isPlaying == true)
+            if (isStartHandleDragging == true)
             {
                 PictureBox btn = (PictureBox)sender;
                 btn.Left = e.X + btn.Left - dragOffset.X;
@@ -779,7 +779,7 @@ namespace ObreLor
             // マウスの左ボタンが離された時
             if (e.Button == MouseButtons.Left)
             {
-                isPlaying = false;
+                isStartHandleDragging = false;
             }
         }
 

@@ -219,7 +219,7 @@ namespace ObreLor
             while (current != previous);
         }
 
-        public int OpenAudio()
+        public int CreateEditor()
         {
             nativeHandle = NativeEditor.CreateEditor();
             return 0;
@@ -234,13 +234,13 @@ namespace ObreLor
 
         private void InitializeCallbacks(object sender, EventArgs e)
         {
-            this.OpenAudio();
-            this.playbackCallback = new NativeEditor.ProgressCallback(this.SafeRaiseProgressEvent);
-            this.seekCallback = new NativeEditor.StatusCallback(this.SafeRaiseRangeEvent);
-            this.progressCallback = new NativeEditor.PlaybackCallback(this.SafeSetCachedPosition);
-            this.positionCallback = new NativeEditor.StatusCallback(this.QueueStatusRaise);
-            this.audioSource = new NativeEditor.ProgressCallback(this.TouchInvokeState);
-            this.audioSink = new NativeEditor.StatusCallback(this.ClearStatusDisplay);
+            this.CreateEditor();
+            this.commandProgressCallback = new NativeEditor.ProgressCallback(this.SafeRaiseProgressEvent);
+            this.commandFinishCallback = new NativeEditor.StatusCallback(this.SafeRaiseRangeEvent);
+            this.playPositionCallback = new NativeEditor.PlaybackCallback(this.SafeSetCachedPosition);
+            this.playFinishCallback = new NativeEditor.StatusCallback(this.QueueStatusRaise);
+            this.drawProgressCallback = new NativeEditor.ProgressCallback(this.TouchInvokeState);
+            this.drawFinishCallback = new NativeEditor.StatusCallback(this.ClearStatusDisplay);
         }
 
         [Category("GTSetting")]
@@ -387,15 +387,15 @@ namespace ObreLor
             return 0;
         }
 
-        private void RaisePositionEvent(int width, int height)
+        private void RaisePositionEvent(int command, int result)
         {
             Dimensions value = new Dimensions();
-            value.Width = width;
-            value.Height = height;
+            value.Width = command;
+            value.Height = result;
             this.positionRaisedHandler?.Invoke(this, value);
         }
 
-        private void SafeRaisePositionEvent(int width, int height)
+        private void SafeRaisePositionEvent(int command, int result)
         {
             if (this.positionRaisedHandler != null)
             {
@@ -403,11 +403,11 @@ namespace ObreLor
                 {
                     base.Invoke(new MethodInvoker(delegate ()
                     {
-                        this.RaisePositionEvent(width, height);
+                        this.RaisePositionEvent(command, result);
                     }));
                     return;
                 }
-                this.RaisePositionEvent(width, height);
+                this.RaisePositionEvent(command, result);
             }
         }
 
@@ -485,7 +485,7 @@ namespace ObreLor
 
         private async void RaiseStatusAsync(int first, int current, int total)
         {
-            this.isPlaying = false;
+            this.isStartHandleDragging = false;
         }
 
         private void QueueStatusRaise(int first, int current, int total)
@@ -519,7 +519,7 @@ namespace ObreLor
             this.SetCachedPosition(position, end, cursor);
         }
 
-        private async Task<int> InitializeAudioAsync()
+        private async Task<int> SyncAsync()
         {
             ulong start = this.BeginPosition;
             ulong end = (this.selectionEnd <= start) ? (start + 4410UL) : this.selectionEnd;
@@ -529,7 +529,7 @@ namespace ObreLor
 
         public async Task<string> GetAudioInfoAsync()
         {
-            return await this.GetTitleAsync();
+            return await this.GetLocalCacheFileAsync();
         }
 
         public bool IsReady()
@@ -537,40 +537,40 @@ namespace ObreLor
             return this.isReady;
         }
 
-        public bool HasAudioData()
+        public bool CanUndo()
         {
             return NativeEditor.CanUndo(this.nativeHandle) != 0;
         }
 
-        public bool IsAudioPlaying()
+        public bool CanRedo()
         {
             return NativeEditor.CanRedo(this.nativeHandle) != 0;
         }
 
         public async Task<int> StopAsync()
         {
-            return await this.DisableAndRunAsync();
+            return await this.StopPlaybackAsync();
         }
 
-        public async Task<int> ExportAudioAsync(string label)
+        public async Task<int> ExportAudioAsync(string path)
         {
-            return await this.SaveFileAsync(label);
+            return await this.SaveFileAsync(path);
         }
 
-        public bool CanSeek()
+        public bool IsPlaying()
         {
             return NativeEditor.CheckPlaying(this.nativeHandle) != 0;
         }
 
         public async Task<int> ReloadAsync()
         {
-            return await this.ReloadAudioAsync();
+            return await this.RedoAsync();
         }
 
         public async Task<int> CloseAudioAsync()
         {
-            await this.DisableAndRunAsync();
-            return this.GetPosition();
+            await this.StopPlaybackAsync();
+            return this.ClearCache();
         }
 
         public async Task<int> ProcessAudioAsync(string label, int index, int count, int flags)
@@ -598,12 +598,12 @@ namespace ObreLor
         private NotificationEventHandler positionRaisedHandler;
         private RefreshRequestedHandler sampleStatusHandler;
         private ItemActivatedHandler loadCompletedHandler;
-        private NativeEditor.PlaybackCallback progressCallback;
-        private NativeEditor.StatusCallback positionCallback;
-        private NativeEditor.ProgressCallback playbackCallback;
-        private NativeEditor.StatusCallback seekCallback;
-        private NativeEditor.ProgressCallback audioSource;
-        private NativeEditor.StatusCallback audioSink;
+        private NativeEditor.PlaybackCallback playPositionCallback;
+        private NativeEditor.StatusCallback playFinishCallback;
+        private NativeEditor.ProgressCallback commandProgressCallback;
+        private NativeEditor.StatusCallback commandFinishCallback;
+        private NativeEditor.ProgressCallback drawProgressCallback;
+        private NativeEditor.StatusCallback drawFinishCallback;
         private const int invalidValue = -100;
         private bool isLoaded;
         private const int invalidLimit = -100000;
@@ -618,11 +618,11 @@ namespace ObreLor
         private ulong currentPosition;
         private ulong audioSamples;
         private Point dragOffset;
-        private bool isPlaying;
+        private bool isStartHandleDragging;
         private bool isEndHandleDragging;
-        private bool isLooping;
-        private bool isBusy;
-        private bool canSeek = true;
+        private bool isLeftThumbDragging;
+        private bool isRightThumbDragging;
+        private bool isFirstPaint = true;
         private bool isReady = true;
 
         private System.ComponentModel.IContainer components;
@@ -634,6 +634,6 @@ namespace ObreLor
         private System.Windows.Forms.PictureBox waveformBox;
         private System.Windows.Forms.Timer playbackTimer;
         private ScrollablePanel scrollPanel;
-        private TimeRuler playbackState;
+        private TimeRuler timeRuler;
     }
 }

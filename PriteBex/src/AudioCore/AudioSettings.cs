@@ -127,7 +127,7 @@ namespace AudioCore
         // ----------------------------------------------------------------------
         /** アプリケーションタイトルを返します。
          */
-        public string GetDefaultName()
+        public string GetApplicationTitle()
         {
             return GetResourceText(StringTable.TableString32());
         }
@@ -234,7 +234,7 @@ namespace AudioCore
         // 
         public void ShowMessage(string message)
         {
-            string title = Instance().GetDefaultName();
+            string title = Instance().GetApplicationTitle();
             MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
@@ -350,8 +350,7 @@ namespace AudioCore
             string stamp = time.ToString(StringTable.TableString48());
             int mode = Instance().GetNameMode();
             string label = Instance().GetModeLabel(mode);
-            string fileName = stamp + label;
-            return fileName;
+            return stamp + label;
         }
 
         // ----------------------------------------------------------------------
@@ -359,8 +358,7 @@ namespace AudioCore
          */
         public string FormatTimestamp(DateTime time)
         {
-            string fileName = time.ToString(StringTable.TableString48());
-            return fileName;
+            return time.ToString(StringTable.TableString48());
         }
         // ----------------------------------------------------------------------
         public string GetModeLabel(int mode)

@@ -71,8 +71,7 @@ namespace recorder
 		{
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				string fileName = openFileDialog.FileName;
-				return await audioEditor.LoadFileAsync(fileName);
+				return await audioEditor.LoadFileAsync(openFileDialog.FileName);
 			}
 			return 0;
 		}
@@ -81,8 +80,7 @@ namespace recorder
 		{
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				string fileName = saveFileDialog.FileName;
-				return await audioEditor.SaveFileAsync(fileName);
+				return await audioEditor.SaveFileAsync(saveFileDialog.FileName);
 			}
 			return 0;
 		}
@@ -254,18 +252,13 @@ namespace recorder
 
 		private void textLength_TextChanged(object sender, System.EventArgs e)
 		{
-			string text1 = textStart.Text;
-			string text2 = textLength.Text;
-			double d1 = 0;
-			double d2 = 0;
+			double startSeconds;
+			double lengthSeconds;
 
-			bool f1 = double.TryParse(text1, out d1);
-			bool f2 = double.TryParse(text2, out d2);
-
-			if (f1 && f2)
+			if (double.TryParse(textStart.Text, out startSeconds) && double.TryParse(textLength.Text, out lengthSeconds))
 			{
-				double d = d1 + d2;
-				textEnd.Text = d.ToString(StringTable.TableString123());
+				double endSeconds = startSeconds + lengthSeconds;
+				textEnd.Text = endSeconds.ToString(StringTable.TableString123());
 			}
 
 			UpdateSelection(false);
@@ -274,23 +267,19 @@ namespace recorder
 		private void UpdateSelection(bool updateLength)
 		{
 			int rate = audioEditor.AudioSampleRate;
-			string text1 = textStart.Text;
-			string text2 = textEnd.Text;
-			double d1 = 0;
-			double d2 = 0;
+			double startSeconds;
+			double endSeconds;
 
-			bool f1 = double.TryParse(text1, out d1);
-			bool f2 = double.TryParse(text2, out d2);
-			if (f1 && (f2 && d2 > d1))
+			if (double.TryParse(textStart.Text, out startSeconds) && double.TryParse(textEnd.Text, out endSeconds) && endSeconds > startSeconds)
 			{
 				if (updateLength)
 				{
-					double d = d2 - d1;
-					textLength.Text = d.ToString(StringTable.TableString123());
+					double lengthSeconds = endSeconds - startSeconds;
+					textLength.Text = lengthSeconds.ToString(StringTable.TableString123());
 				}
 
-				UInt64 start = (UInt64)(d1 * rate);
-				UInt64 end = (UInt64)(d2 * rate);
+				UInt64 start = (UInt64)(startSeconds * rate);
+				UInt64 end = (UInt64)(endSeconds * rate);
 
 				audioEditor.BeginPosition = start;
 				audioEditor.EndPosition = end;
@@ -301,12 +290,11 @@ namespace recorder
 		private void UpdatePosition()
 		{
 			int rate = audioEditor.AudioSampleRate;
-			string text = textPosition.Text;
-			double d = 0;
+			double seconds;
 
-			if (double.TryParse(text, out d))
+			if (double.TryParse(textPosition.Text, out seconds))
 			{
-				UInt64 position = (UInt64)(d * rate);
+				UInt64 position = (UInt64)(seconds * rate);
 				audioEditor.SetCurrentPosition(position);
 			}
 		}
@@ -315,8 +303,7 @@ namespace recorder
 		{
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				string fileName = openFileDialog.FileName;
-				await audioEditor.InsertAtCursorAsync(fileName);
+				await audioEditor.InsertAtCursorAsync(openFileDialog.FileName);
 			}
 		}
 
@@ -338,7 +325,7 @@ namespace recorder
 
 		private void contextMenu_Opened(object sender, System.EventArgs e)
 		{
-			((ToolStripItem)menuItemThirdAction).Enabled = true;
+			menuItemThirdAction.Enabled = true;
 		}
 
 		private void textPosition_TextChanged(object sender, System.EventArgs e)
@@ -392,8 +379,8 @@ namespace recorder
 			int rate = audioEditor.AudioSampleRate;
 			UInt64 start = audioEditor.BeginPosition;
 			UInt64 end = audioEditor.EndPosition;
-			Double startSeconds = (Double)start / (Double)rate;
-			Double endSeconds = (Double)end / (Double)rate;
+			Double startSeconds = (Double)start / rate;
+			Double endSeconds = (Double)end / rate;
 
 			textStart.Text = startSeconds.ToString(StringTable.TableString123());
 			textEnd.Text = endSeconds.ToString(StringTable.TableString123());
@@ -402,15 +389,15 @@ namespace recorder
 		private void audioEditor_PositionChanged(object sender, System.EventArgs e)
 		{
 			int rate = audioEditor.AudioSampleRate;
-			Double d = (Double)audioEditor.GetCurrentPosition() / (Double)rate;
+			Double positionSeconds = (Double)audioEditor.GetCurrentPosition() / rate;
 
-			textPosition.Text = d.ToString(StringTable.TableString123());
+			textPosition.Text = positionSeconds.ToString(StringTable.TableString123());
 		}
 
 		private void audioEditor_TotalChanged(object sender, System.EventArgs e)
 		{
 			int rate = audioEditor.AudioSampleRate;
-			Double totalSeconds = (Double)audioEditor.AudioSamples / (Double)rate;
+			Double totalSeconds = (Double)audioEditor.AudioSamples / rate;
 			textTotal.Text = totalSeconds.ToString(StringTable.TableString123());
 		}
 
@@ -779,7 +766,7 @@ namespace recorder
 			this.audioEditor.WavePointSpacing = 12;
 			this.audioEditor.EndPosition = ((ulong)(0ul));
 			this.audioEditor.Name = StringTable.TableString161();
-			this.audioEditor.SetCurrentPosition(((ulong)(0ul)));
+			this.audioEditor.SetCurrentPosition(0ul);
 			this.audioEditor.Selected = false;
 			this.audioEditor.AddPositionChangedHandler(new ObreLor.UserControlSolteTroEditor.ActionRequestedHandler(this.audioEditor_SelectionChanged));
 			this.audioEditor.AddSelectionChangedHandler(new ObreLor.UserControlSolteTroEditor.SelectionChangedHandler(this.audioEditor_TotalChanged));

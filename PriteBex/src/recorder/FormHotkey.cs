@@ -8,7 +8,7 @@ namespace recorder
         /// <summary>
         /// 押されたキーの組み合わせ(呼び出し元が設定し、OK後に読み取る)
         /// </summary>
-        public Keys m_key_from_fhks;
+        public Keys SelectedKeys;
 
         public FormHotkey()
         {
@@ -22,7 +22,7 @@ namespace recorder
         /// <param name="e"></param>
         private void FormHotkey_Load(object sender, EventArgs e)
         {
-            textBoxHotkey.Text = new KeysConverter().ConvertToString(m_key_from_fhks);
+            textBoxHotkey.Text = new KeysConverter().ConvertToString(SelectedKeys);
         }
 
         /// <summary>
@@ -32,8 +32,8 @@ namespace recorder
         /// <param name="e"></param>
         private void textBoxHotkey_KeyDown(object sender, KeyEventArgs e)
         {
-            m_key_from_fhks = e.KeyData;
-            textBoxHotkey.Text = new KeysConverter().ConvertToString(m_key_from_fhks);
+            SelectedKeys = e.KeyData;
+            textBoxHotkey.Text = new KeysConverter().ConvertToString(SelectedKeys);
             e.SuppressKeyPress = true;
         }
     }

@@ -23,7 +23,7 @@ namespace recorder
 		public FormMain()
 		{
 			InitializeComponent();
-			Text = AudioSettings.Instance().GetDefaultName();
+			Text = AudioSettings.Instance().GetApplicationTitle();
 		}
 
 		private void registerMenuItem_Click(object sender, EventArgs e)

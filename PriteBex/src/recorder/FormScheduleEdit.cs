@@ -88,7 +88,7 @@ namespace recorder
             cb_basic_action.SelectedIndex = item.Action;
             txt_message.Text = item.Message;
             txt_path.Text = item.Folder;
-            _Refesh_Schedule(item.Name);
+            _FillNameList(item.Name);
         }
 
         private void btn_ok_Click(object sender, EventArgs e)
@@ -143,16 +143,16 @@ namespace recorder
             folderBrowserDialog.SelectedPath = txt_path.Text;
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                string sRet = folderBrowserDialog.SelectedPath;
-                if (sRet[sRet.Length - 1] != '\\')
+                string folder = folderBrowserDialog.SelectedPath;
+                if (folder[folder.Length - 1] != '\\')
                 {
-                    sRet = sRet + StringTable.TableString47();
+                    folder = folder + StringTable.TableString47();
                 }
-                txt_path.Text = sRet;
+                txt_path.Text = folder;
             }
         }
 
-        void _Refesh_Schedule(string sSel)
+        void _FillNameList(string selectedId)
         {
             lb_schedule.Items.Clear();
 
@@ -160,7 +160,6 @@ namespace recorder
 
             DataColumn idColumn = new DataColumn(AudioSettings.KEY_COLUMN_ID, typeof(string));
             DataColumn nameColumn = new DataColumn(AudioSettings.KEY_COLUMN_NAME, typeof(string));
-            // Шаг 2. Добавляем столбцы
             tableSchedule.Columns.Add(idColumn);
             tableSchedule.Columns.Add(nameColumn);
 
@@ -185,7 +184,7 @@ namespace recorder
                 tableSchedule.Rows.Add(row);
 
                 nIndex++;
-                if (sSel.CompareTo(id) == 0)
+                if (selectedId.CompareTo(id) == 0)
                 {
                     nSel = nIndex - 1;
                 }

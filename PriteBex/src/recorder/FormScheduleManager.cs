@@ -156,7 +156,7 @@ namespace recorder
             _Refresh_Schedule();
         }
 
-        void _Close()
+        void _DeleteAllSchedules()
         {
             ScheduleStore dbUtils = new ScheduleStore();
             if (dbUtils.Open() == 0)

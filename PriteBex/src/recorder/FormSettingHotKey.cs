@@ -21,7 +21,7 @@ namespace recorder
         /// <summary>
         /// Settingsフォームの表示
         /// </summary>
-        private void ReadSetting()
+        private void ShowHotKeys()
         {
             TextBoxRecordStart.Text = key_from_record_start.ToString();
             TextBoxRecordPause.Text = key_from_record_pause.ToString();
@@ -29,7 +29,7 @@ namespace recorder
             TextBoxPrevChapter.Text = key_from_prev_chapter.ToString();
             TextBoxMarkAdd.Text = key_from_mark_add.ToString();
         }
-        private void ReadSetting2()
+        private void LoadHotKeys()
         {
             key_from_record_start = AudioSettings.Instance().GetHotKeyRecordStart();
             key_from_record_pause = AudioSettings.Instance().GetHotKeyRecordPause();
@@ -58,8 +58,8 @@ namespace recorder
         /// <param name="e"></param>
         private void FormSettingHotKey_Load(object sender, EventArgs e)
         {
-            ReadSetting2();
-            ReadSetting();
+            LoadHotKeys();
+            ShowHotKeys();
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace recorder
             key_from_next_chapter = AudioSettings.DefaultHotKeyNextChapter;
             key_from_prev_chapter = AudioSettings.DefaultHotKeyPrevChapter;
             key_from_mark_add = AudioSettings.DefaultHotKeyMarkAdd;
-            ReadSetting();
+            ShowHotKeys();
         }
 
         // キャンセルボタン時
@@ -104,12 +104,12 @@ namespace recorder
         private void ButtonRecordStartChange_Click(object sender, EventArgs e)
         {
             FormHotkey dialog = new FormHotkey();
-            dialog.m_key_from_fhks = key_from_record_start;
+            dialog.SelectedKeys = key_from_record_start;
 
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                key_from_record_start = dialog.m_key_from_fhks;
-                ReadSetting();
+                key_from_record_start = dialog.SelectedKeys;
+                ShowHotKeys();
             }
             dialog.Dispose();
         }
@@ -122,12 +122,12 @@ namespace recorder
         private void ButtonRecordPauseChange_Click(object sender, EventArgs e)
         {
             FormHotkey dialog = new FormHotkey();
-            dialog.m_key_from_fhks = key_from_record_pause;
+            dialog.SelectedKeys = key_from_record_pause;
 
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                key_from_record_pause = dialog.m_key_from_fhks;
-                ReadSetting();
+                key_from_record_pause = dialog.SelectedKeys;
+                ShowHotKeys();
             }
             dialog.Dispose();
         }
@@ -140,12 +140,12 @@ namespace recorder
         private void ButtonNextChapter_Click(object sender, EventArgs e)
         {
             FormHotkey dialog = new FormHotkey();
-            dialog.m_key_from_fhks = key_from_next_chapter;
+            dialog.SelectedKeys = key_from_next_chapter;
 
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                key_from_next_chapter = dialog.m_key_from_fhks;
-                ReadSetting();
+                key_from_next_chapter = dialog.SelectedKeys;
+                ShowHotKeys();
             }
             dialog.Dispose();
         }
@@ -158,12 +158,12 @@ namespace recorder
         private void ButtonPrevChapterChange_Click(object sender, EventArgs e)
         {
             FormHotkey dialog = new FormHotkey();
-            dialog.m_key_from_fhks = key_from_prev_chapter;
+            dialog.SelectedKeys = key_from_prev_chapter;
 
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                key_from_prev_chapter = dialog.m_key_from_fhks;
-                ReadSetting();
+                key_from_prev_chapter = dialog.SelectedKeys;
+                ShowHotKeys();
             }
             dialog.Dispose();
         }
@@ -176,12 +176,12 @@ namespace recorder
         private void ButtonMarkAdd_Click(object sender, EventArgs e)
         {
             FormHotkey dialog = new FormHotkey();
-            dialog.m_key_from_fhks = key_from_mark_add;
+            dialog.SelectedKeys = key_from_mark_add;
 
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                key_from_mark_add = dialog.m_key_from_fhks;
-                ReadSetting();
+                key_from_mark_add = dialog.SelectedKeys;
+                ShowHotKeys();
             }
             dialog.Dispose();
         }

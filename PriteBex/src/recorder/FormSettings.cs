@@ -134,7 +134,7 @@ namespace recorder
                 int codec = comboBoxCodec.SelectedIndex;
                 if (codec == AudioSettings.mi_AAC || codec == AudioSettings.mi_ALAC)
                 {
-                    string title = AudioSettings.Instance().GetDefaultName();
+                    string title = AudioSettings.Instance().GetApplicationTitle();
                     MessageBox.Show(AudioSettings.Instance().GetLocalizedString(StringTable.TableString581()), title, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     checkBoxAacProQuality.Checked = false;
@@ -158,7 +158,7 @@ namespace recorder
                 int codec = comboBoxCodec.SelectedIndex;
                 if (codec == AudioSettings.mi_AAC || codec == AudioSettings.mi_ALAC)
                 {
-                    string title = AudioSettings.Instance().GetDefaultName();
+                    string title = AudioSettings.Instance().GetApplicationTitle();
                     MessageBox.Show(AudioSettings.Instance().GetLocalizedString(StringTable.TableString581()), title, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     checkBoxAlwaysShowFront.Checked = false;

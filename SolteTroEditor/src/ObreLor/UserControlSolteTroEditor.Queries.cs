@@ -104,7 +104,7 @@ namespace ObreLor
             return result;
         }
 
-        private async void ReloadAndResetPlayback()
+        private async void RedoAndResetPlayback()
         {
             await ReloadAsync();
             playbackTimer.Enabled = false;

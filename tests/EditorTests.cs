@@ -23,9 +23,9 @@ public class EditorTests : IDisposable
         host.Controls.Add(editor);
         host.Show();
         Application.DoEvents();
-        editor.AddSelectionChangedHandler((s, e) => events.Add("total"));
-        editor.AddPositionChangedHandler((s, e) => events.Add("selection"));
-        editor.AddPositionRaisedHandler((s, e) => notices.Add((e.Width, e.Height)));
+        editor.AddTotalChangedHandler((s, e) => events.Add("total"));
+        editor.AddSelectionChangedHandler((s, e) => events.Add("selection"));
+        editor.AddOperationCompletedHandler((s, e) => notices.Add((e.Width, e.Height)));
     }
 
     public void Dispose()

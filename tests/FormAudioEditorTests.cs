@@ -101,7 +101,7 @@ public class FormAudioEditorTests : IDisposable
         Open();
         Click("menuItemFirstAction", "0.900 0.900 0.900 1.800");
         bool saved = false;
-        Editor.AddPositionRaisedHandler((s, e) => saved |= e.Width == 1000 && e.Height == 0);
+        Editor.AddOperationCompletedHandler((s, e) => saved |= e.Width == 1000 && e.Height == 0);
         string path = Path.Combine(Ui.Scratch, $"saved_{Guid.NewGuid():N}.wav");
         Click("saveMenuItem", null, path, "saveFileDialog");
         Ui.Pump(() => saved);

@@ -319,7 +319,7 @@ namespace recorder
 
 		private void FormAudioEditor_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			audioEditor.RemoveStatusChangedHandler(audioEditor_Modified);
+			audioEditor.RemoveModifiedHandler(audioEditor_Modified);
 			audioEditor.CloseAudioAsync();
 		}
 
@@ -768,14 +768,14 @@ namespace recorder
 			this.audioEditor.Name = StringTable.TableString161();
 			this.audioEditor.SetCurrentPosition(0ul);
 			this.audioEditor.Selected = false;
-			this.audioEditor.AddPositionChangedHandler(new ObreLor.UserControlSolteTroEditor.ActionRequestedHandler(this.audioEditor_SelectionChanged));
-			this.audioEditor.AddSelectionChangedHandler(new ObreLor.UserControlSolteTroEditor.SelectionChangedHandler(this.audioEditor_TotalChanged));
-			this.audioEditor.AddRangeChangedHandler(new ObreLor.UserControlSolteTroEditor.PositionChangedHandler(this.audioEditor_PositionChanged));
+			this.audioEditor.AddSelectionChangedHandler(new ObreLor.UserControlSolteTroEditor.ActionRequestedHandler(this.audioEditor_SelectionChanged));
+			this.audioEditor.AddTotalChangedHandler(new ObreLor.UserControlSolteTroEditor.SelectionChangedHandler(this.audioEditor_TotalChanged));
+			this.audioEditor.AddPositionChangedHandler(new ObreLor.UserControlSolteTroEditor.PositionChangedHandler(this.audioEditor_PositionChanged));
 			this.audioEditor.AddProgressChangedHandler(new ObreLor.UserControlSolteTroEditor.AudioDataEventHandler(this.audioEditor_Notify));
 			this.audioEditor.AddRangeStatusHandler(new ObreLor.UserControlSolteTroEditor.ProgressEventHandler(this.audioEditor_Notify));
-			this.audioEditor.AddPositionRaisedHandler(new ObreLor.UserControlSolteTroEditor.NotificationEventHandler(this.audioEditor_Notify));
-			this.audioEditor.AddSampleStatusHandler(new ObreLor.UserControlSolteTroEditor.RefreshRequestedHandler(this.audioEditor_Updated));
-			this.audioEditor.AddStatusChangedHandler(new ObreLor.UserControlSolteTroEditor.ItemActivatedHandler(this.audioEditor_Modified));
+			this.audioEditor.AddOperationCompletedHandler(new ObreLor.UserControlSolteTroEditor.NotificationEventHandler(this.audioEditor_Notify));
+			this.audioEditor.AddUpdatedHandler(new ObreLor.UserControlSolteTroEditor.RefreshRequestedHandler(this.audioEditor_Updated));
+			this.audioEditor.AddModifiedHandler(new ObreLor.UserControlSolteTroEditor.ItemActivatedHandler(this.audioEditor_Modified));
 			this.audioEditor.Load += new System.EventHandler(this.audioEditor_Load);
 			// 
 			// imageListFirst

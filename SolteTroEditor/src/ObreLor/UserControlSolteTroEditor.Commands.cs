@@ -27,14 +27,14 @@ namespace ObreLor
             this.playbackTimer.Enabled = true;
 
             int hr = await Task.Run<int>(scope.run);
-            this.SafeRaisePositionEvent(CommandIds.PlayRange, hr);
+            this.SafeRaiseOperationCompleted(CommandIds.PlayRange, hr);
             return hr;
         }
         private async Task<int> RedoAsync()
         {
             if (!this.CanRedo())
             {
-                this.SafeRaisePositionEvent(CommandIds.Redo, -1);
+                this.SafeRaiseOperationCompleted(CommandIds.Redo, -1);
                 return -1;
             }
 
@@ -50,7 +50,7 @@ namespace ObreLor
                 }
             }
 
-            this.SafeRaisePositionEvent(CommandIds.Redo, hr);
+            this.SafeRaiseOperationCompleted(CommandIds.Redo, hr);
             return hr;
         }
         private async Task<int> ApplyToSelectionAsync()
@@ -85,7 +85,7 @@ namespace ObreLor
                 }
             }
 
-            this.SafeRaisePositionEvent(CommandIds.Restore, hr);
+            this.SafeRaiseOperationCompleted(CommandIds.Restore, hr);
             return hr;
         }
         public async Task<int> SaveFileAsync(string path)
@@ -93,7 +93,7 @@ namespace ObreLor
             var scope = new SaveJob { owner = this, fileName = path };
 
             int hr = await Task.Run<int>(scope.run);
-            this.SafeRaisePositionEvent(CommandIds.Save, hr);
+            this.SafeRaiseOperationCompleted(CommandIds.Save, hr);
             return hr;
         }
         #endregion

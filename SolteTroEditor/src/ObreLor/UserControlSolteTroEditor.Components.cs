@@ -40,8 +40,8 @@ namespace ObreLor
                 }
                 currentPosition = selectionStart;
                 RenderWaveform(false);
+                if (selectionChangedHandler != null) selectionChangedHandler(waveformBox, new EventArgs());
                 if (positionChangedHandler != null) positionChangedHandler(waveformBox, new EventArgs());
-                if (positionChanged != null) positionChanged(waveformBox, new EventArgs());
             }
         }
 
@@ -83,8 +83,8 @@ namespace ObreLor
                 }
                 currentPosition = selectionStart;
                 RenderWaveform(false);
+                if (selectionChangedHandler != null) selectionChangedHandler(waveformBox, new EventArgs());
                 if (positionChangedHandler != null) positionChangedHandler(waveformBox, new EventArgs());
-                if (positionChanged != null) positionChanged(waveformBox, new EventArgs());
             }
         }
 
@@ -115,7 +115,7 @@ namespace ObreLor
         private void onTimerTick(object sender, EventArgs e)
         {
             RenderWaveform(false);
-            if (positionChanged != null) positionChanged(waveformBox, new EventArgs());
+            if (positionChangedHandler != null) positionChangedHandler(waveformBox, new EventArgs());
         }
 
         private Bitmap createDownArrowBitmap(int w, int h)
@@ -372,14 +372,14 @@ namespace ObreLor
         private int stopPlayback()
         {
             int num = AudioEditor.NativeEditor.StopPlayback(nativeHandle);
-            if (loadCompletedHandler != null && InvokeRequired)
-                Invoke(new MethodInvoker(raiseStatusChanged));
+            if (modifiedHandler != null && InvokeRequired)
+                Invoke(new MethodInvoker(raiseModified));
             return num;
         }
 
-        private void raiseStatusChanged()
+        private void raiseModified()
         {
-            loadCompletedHandler(this, new EventArgs());
+            modifiedHandler(this, new EventArgs());
         }
     }
 }

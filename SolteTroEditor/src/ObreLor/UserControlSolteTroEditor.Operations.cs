@@ -23,20 +23,20 @@ public partial class UserControlSolteTroEditor : UserControl {
 		scope.begin = begin;
 		scope.end = end;
 		int result = await Task.Run(() => scope.run());
-		SafeRaisePositionEvent(CommandIds.SaveRange, result);
+		SafeRaiseOperationCompleted(CommandIds.SaveRange, result);
 		return result;
 	}
 
 	private async Task<int> StopPlaybackAsync() {
 		playbackTimer.Enabled = false;
 		int result = await Task.Run(() => stopPlayback());
-		SafeRaisePositionEvent(CommandIds.Stop, result);
+		SafeRaiseOperationCompleted(CommandIds.Stop, result);
 		return result;
 	}
 
 	public async Task<int> UndoAsync() {
 		if (!CanUndo()) {
-			SafeRaisePositionEvent(CommandIds.Undo, -1);
+			SafeRaiseOperationCompleted(CommandIds.Undo, -1);
 			return -1;
 		}
 		int result = await Task.Run(() => undoEdit());
@@ -48,7 +48,7 @@ public partial class UserControlSolteTroEditor : UserControl {
 				result = await SetPlaybackRangeAsync(true, savedValue, endPosition);
 			}
 		}
-		SafeRaisePositionEvent(CommandIds.Undo, result);
+		SafeRaiseOperationCompleted(CommandIds.Undo, result);
 		return result;
 	}
 

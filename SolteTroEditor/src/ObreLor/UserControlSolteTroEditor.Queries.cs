@@ -75,7 +75,7 @@ namespace ObreLor
                     result = await SetPlaybackRangeAsync(true, (ulong)(sampleCount * 0.3), (ulong)(sampleCount * 0.7));
                 }
             }
-            SafeRaisePositionEvent(CommandIds.Import, result);
+            SafeRaiseOperationCompleted(CommandIds.Import, result);
             return result;
         }
 

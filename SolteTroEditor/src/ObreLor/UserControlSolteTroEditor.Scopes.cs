@@ -161,10 +161,10 @@ namespace ObreLor
                     NativeEditor.SetSavedEndPos(editor.nativeHandle, editor.selectionEnd);
                     editor.isReady = true;
                     editor.Redraw();
+                    editor.totalChangedHandler?.Invoke(editor, new EventArgs());
                     editor.selectionChangedHandler?.Invoke(editor, new EventArgs());
                     editor.positionChangedHandler?.Invoke(editor, new EventArgs());
-                    editor.positionChanged?.Invoke(editor, new EventArgs());
-                    editor.sampleStatusHandler?.Invoke(editor, new EventArgs());
+                    editor.updatedHandler?.Invoke(editor, new EventArgs());
                 };
                 if (this.owner.InvokeRequired)
                 {

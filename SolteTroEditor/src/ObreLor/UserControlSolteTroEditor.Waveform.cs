@@ -567,13 +567,13 @@ namespace ObreLor
                 currentPosition = selectionStart;
                 RenderWaveform(false);
                 UpdateHandles();
+                if (selectionChangedHandler != null)
+                {
+                    selectionChangedHandler(waveformBox, new EventArgs());
+                }
                 if (positionChangedHandler != null)
                 {
                     positionChangedHandler(waveformBox, new EventArgs());
-                }
-                if (positionChanged != null)
-                {
-                    positionChanged(waveformBox, new EventArgs());
                 }
             }
         }
@@ -629,13 +629,13 @@ namespace ObreLor
                         UpdateHandles();
 
                         // 範囲選択が変更されたイベントコールバック関数の呼び出し
+                        if (selectionChangedHandler != null)
+                        {
+                            selectionChangedHandler(waveformBox, new EventArgs());
+                        }
                         if (positionChangedHandler != null)
                         {
                             positionChangedHandler(waveformBox, new EventArgs());
-                        }
-                        if (positionChanged != null)
-                        {
-                            positionChanged(waveformBox, new EventArgs());
                         }
                     }
                     else
@@ -663,13 +663,13 @@ namespace ObreLor
                         UpdateHandles();
 
                         // 範囲選択が変更されたイベントコールバック関数の呼び出し
+                        if (selectionChangedHandler != null)
+                        {
+                            selectionChangedHandler(waveformBox, new EventArgs());
+                        }
                         if (positionChangedHandler != null)
                         {
                             positionChangedHandler(waveformBox, new EventArgs());
-                        }
-                        if (positionChanged != null)
-                        {
-                            positionChanged(waveformBox, new EventArgs());
                         }
                     }
                 }
@@ -690,9 +690,9 @@ namespace ObreLor
                     UpdateHandles();
 
                     // ロケーションが変更されたイベントコールバック関数の呼び出し
-                    if (positionChanged != null)
+                    if (positionChangedHandler != null)
                     {
-                        positionChanged(waveformBox, new EventArgs());
+                        positionChangedHandler(waveformBox, new EventArgs());
                     }
                     return;
                 }
@@ -758,13 +758,13 @@ namespace ObreLor
                 }
                 currentPosition = selectionStart;
                 RenderWaveform(false);
+                if (selectionChangedHandler != null)
+                {
+                    selectionChangedHandler(waveformBox, new EventArgs());
+                }
                 if (positionChangedHandler != null)
                 {
                     positionChangedHandler(waveformBox, new EventArgs());
-                }
-                if (positionChanged != null)
-                {
-                    positionChanged(waveformBox, new EventArgs());
                 }
             }
         }
@@ -842,13 +842,13 @@ namespace ObreLor
                 }
                 currentPosition = selectionStart;
                 RenderWaveform(false);
+                if (selectionChangedHandler != null)
+                {
+                    selectionChangedHandler(waveformBox, new EventArgs());
+                }
                 if (positionChangedHandler != null)
                 {
                     positionChangedHandler(waveformBox, new EventArgs());
-                }
-                if (positionChanged != null)
-                {
-                    positionChanged(waveformBox, new EventArgs());
                 }
             }
         }

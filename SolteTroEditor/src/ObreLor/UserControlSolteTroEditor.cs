@@ -11,80 +11,80 @@ namespace ObreLor
     [ToolboxBitmap(typeof(UserControlSolteTroEditor), "ImageIcon")]
     public partial class UserControlSolteTroEditor : UserControl
     {
-        public void AddPositionChangedHandler(ActionRequestedHandler handler)
+        public void AddSelectionChangedHandler(ActionRequestedHandler handler)
         {
-            ActionRequestedHandler current = this.positionChangedHandler;
+            ActionRequestedHandler current = this.selectionChangedHandler;
             ActionRequestedHandler previous;
             do
             {
                 previous = current;
                 ActionRequestedHandler value = (ActionRequestedHandler)Delegate.Combine(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.positionChangedHandler, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.selectionChangedHandler, value, previous);
             }
             while (current != previous);
         }
 
-        public void RemovePositionChangedHandler(ActionRequestedHandler handler)
+        public void RemoveSelectionChangedHandler(ActionRequestedHandler handler)
         {
-            ActionRequestedHandler current = this.positionChangedHandler;
+            ActionRequestedHandler current = this.selectionChangedHandler;
             ActionRequestedHandler previous;
             do
             {
                 previous = current;
                 ActionRequestedHandler value = (ActionRequestedHandler)Delegate.Remove(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.positionChangedHandler, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.selectionChangedHandler, value, previous);
             }
             while (current != previous);
         }
 
-        public void AddSelectionChangedHandler(SelectionChangedHandler handler)
+        public void AddTotalChangedHandler(SelectionChangedHandler handler)
         {
-            SelectionChangedHandler current = this.selectionChangedHandler;
+            SelectionChangedHandler current = this.totalChangedHandler;
             SelectionChangedHandler previous;
             do
             {
                 previous = current;
                 SelectionChangedHandler value = (SelectionChangedHandler)Delegate.Combine(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.selectionChangedHandler, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.totalChangedHandler, value, previous);
             }
             while (current != previous);
         }
 
-        public void RemoveSelectionChangedHandler(SelectionChangedHandler handler)
+        public void RemoveTotalChangedHandler(SelectionChangedHandler handler)
         {
-            SelectionChangedHandler current = this.selectionChangedHandler;
+            SelectionChangedHandler current = this.totalChangedHandler;
             SelectionChangedHandler previous;
             do
             {
                 previous = current;
                 SelectionChangedHandler value = (SelectionChangedHandler)Delegate.Remove(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.selectionChangedHandler, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.totalChangedHandler, value, previous);
             }
             while (current != previous);
         }
 
-        public void AddRangeChangedHandler(PositionChangedHandler handler)
+        public void AddPositionChangedHandler(PositionChangedHandler handler)
         {
-            PositionChangedHandler current = this.positionChanged;
+            PositionChangedHandler current = this.positionChangedHandler;
             PositionChangedHandler previous;
             do
             {
                 previous = current;
                 PositionChangedHandler value = (PositionChangedHandler)Delegate.Combine(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.positionChanged, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.positionChangedHandler, value, previous);
             }
             while (current != previous);
         }
 
-        public void RemoveRangeChangedHandler(PositionChangedHandler handler)
+        public void RemovePositionChangedHandler(PositionChangedHandler handler)
         {
-            PositionChangedHandler current = this.positionChanged;
+            PositionChangedHandler current = this.positionChangedHandler;
             PositionChangedHandler previous;
             do
             {
                 previous = current;
                 PositionChangedHandler value = (PositionChangedHandler)Delegate.Remove(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.positionChanged, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.positionChangedHandler, value, previous);
             }
             while (current != previous);
         }
@@ -141,80 +141,80 @@ namespace ObreLor
             while (current != previous);
         }
 
-        public void AddPositionRaisedHandler(NotificationEventHandler handler)
+        public void AddOperationCompletedHandler(NotificationEventHandler handler)
         {
-            NotificationEventHandler current = this.positionRaisedHandler;
+            NotificationEventHandler current = this.operationCompletedHandler;
             NotificationEventHandler previous;
             do
             {
                 previous = current;
                 NotificationEventHandler value = (NotificationEventHandler)Delegate.Combine(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.positionRaisedHandler, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.operationCompletedHandler, value, previous);
             }
             while (current != previous);
         }
 
-        public void RemovePositionRaisedHandler(NotificationEventHandler handler)
+        public void RemoveOperationCompletedHandler(NotificationEventHandler handler)
         {
-            NotificationEventHandler current = this.positionRaisedHandler;
+            NotificationEventHandler current = this.operationCompletedHandler;
             NotificationEventHandler previous;
             do
             {
                 previous = current;
                 NotificationEventHandler value = (NotificationEventHandler)Delegate.Remove(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.positionRaisedHandler, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.operationCompletedHandler, value, previous);
             }
             while (current != previous);
         }
 
-        public void AddSampleStatusHandler(RefreshRequestedHandler handler)
+        public void AddUpdatedHandler(RefreshRequestedHandler handler)
         {
-            RefreshRequestedHandler current = this.sampleStatusHandler;
+            RefreshRequestedHandler current = this.updatedHandler;
             RefreshRequestedHandler previous;
             do
             {
                 previous = current;
                 RefreshRequestedHandler value = (RefreshRequestedHandler)Delegate.Combine(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.sampleStatusHandler, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.updatedHandler, value, previous);
             }
             while (current != previous);
         }
 
-        public void RemoveSampleStatusHandler(RefreshRequestedHandler handler)
+        public void RemoveUpdatedHandler(RefreshRequestedHandler handler)
         {
-            RefreshRequestedHandler current = this.sampleStatusHandler;
+            RefreshRequestedHandler current = this.updatedHandler;
             RefreshRequestedHandler previous;
             do
             {
                 previous = current;
                 RefreshRequestedHandler value = (RefreshRequestedHandler)Delegate.Remove(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.sampleStatusHandler, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.updatedHandler, value, previous);
             }
             while (current != previous);
         }
 
-        public void AddStatusChangedHandler(ItemActivatedHandler handler)
+        public void AddModifiedHandler(ItemActivatedHandler handler)
         {
-            ItemActivatedHandler current = this.loadCompletedHandler;
+            ItemActivatedHandler current = this.modifiedHandler;
             ItemActivatedHandler previous;
             do
             {
                 previous = current;
                 ItemActivatedHandler value = (ItemActivatedHandler)Delegate.Combine(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.loadCompletedHandler, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.modifiedHandler, value, previous);
             }
             while (current != previous);
         }
 
-        public void RemoveStatusChangedHandler(ItemActivatedHandler handler)
+        public void RemoveModifiedHandler(ItemActivatedHandler handler)
         {
-            ItemActivatedHandler current = this.loadCompletedHandler;
+            ItemActivatedHandler current = this.modifiedHandler;
             ItemActivatedHandler previous;
             do
             {
                 previous = current;
                 ItemActivatedHandler value = (ItemActivatedHandler)Delegate.Remove(previous, handler);
-                current = System.Threading.Interlocked.CompareExchange(ref this.loadCompletedHandler, value, previous);
+                current = System.Threading.Interlocked.CompareExchange(ref this.modifiedHandler, value, previous);
             }
             while (current != previous);
         }
@@ -387,27 +387,27 @@ namespace ObreLor
             return 0;
         }
 
-        private void RaisePositionEvent(int command, int result)
+        private void RaiseOperationCompleted(int command, int result)
         {
             Dimensions value = new Dimensions();
             value.Width = command;
             value.Height = result;
-            this.positionRaisedHandler?.Invoke(this, value);
+            this.operationCompletedHandler?.Invoke(this, value);
         }
 
-        private void SafeRaisePositionEvent(int command, int result)
+        private void SafeRaiseOperationCompleted(int command, int result)
         {
-            if (this.positionRaisedHandler != null)
+            if (this.operationCompletedHandler != null)
             {
                 if (base.InvokeRequired)
                 {
                     base.Invoke(new MethodInvoker(delegate ()
                     {
-                        this.RaisePositionEvent(command, result);
+                        this.RaiseOperationCompleted(command, result);
                     }));
                     return;
                 }
-                this.RaisePositionEvent(command, result);
+                this.RaiseOperationCompleted(command, result);
             }
         }
 
@@ -590,14 +590,14 @@ namespace ObreLor
         private Bitmap waveBitmap;
         private const int defaultPointSpacing = 3;
         private const int maxPointCount = 2048;
-        private ActionRequestedHandler positionChangedHandler;
-        private SelectionChangedHandler selectionChangedHandler;
-        private PositionChangedHandler positionChanged;
+        private ActionRequestedHandler selectionChangedHandler;
+        private SelectionChangedHandler totalChangedHandler;
+        private PositionChangedHandler positionChangedHandler;
         private AudioDataEventHandler progressChangedHandler;
         private ProgressEventHandler rangeStatusHandler;
-        private NotificationEventHandler positionRaisedHandler;
-        private RefreshRequestedHandler sampleStatusHandler;
-        private ItemActivatedHandler loadCompletedHandler;
+        private NotificationEventHandler operationCompletedHandler;
+        private RefreshRequestedHandler updatedHandler;
+        private ItemActivatedHandler modifiedHandler;
         private NativeEditor.PlaybackCallback playPositionCallback;
         private NativeEditor.StatusCallback playFinishCallback;
         private NativeEditor.ProgressCallback commandProgressCallback;

@@ -76,7 +76,7 @@ public class EditorTests : IDisposable
     }
 
     [Fact]
-    public void OpenAudio_RestoresTheEngineCacheFile()
+    public void RestoreFromPcmFile_RestoresTheEngineCacheFile()
     {
         Import();
         string copy = Path.GetTempFileName();

@@ -321,9 +321,9 @@ namespace ObreLor
 
         private int fetchDrawData()
         {
-            bufferWidth = 2048;
-            bufferHeight = 2048;
-            int num = AudioEditor.NativeEditor.FetchDrawData(nativeHandle, leftChannel, bufferWidth, rightChannel, bufferHeight, drawProgressCallback, drawFinishCallback);
+            leftLength = 2048;
+            rightLength = 2048;
+            int num = AudioEditor.NativeEditor.FetchDrawData(nativeHandle, leftChannel, leftLength, rightChannel, rightLength, drawProgressCallback, drawFinishCallback);
             if (num == 0 && InvokeRequired)
                 Invoke(new MethodInvoker(refreshView));
             return num;

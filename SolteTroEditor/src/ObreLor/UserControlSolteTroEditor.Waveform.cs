@@ -21,8 +21,8 @@ namespace ObreLor
                 leftChannel[i] = 0.0;
                 rightChannel[i] = 0.0;
             }
-            bufferWidth = 0;
-            bufferHeight = 0;
+            leftLength = 0;
+            rightLength = 0;
             hasSelection = false;
             selectionStart = 0;
             selectionEnd = 0;
@@ -106,8 +106,8 @@ namespace ObreLor
                 );
                 paint_r = new PaintEventArgs(graph, rect_r);
 
-                DrawChannel(paint_l, leftChannel, bufferWidth, Strings.StringTable.GetString6());
-                DrawChannel(paint_r, rightChannel, bufferHeight, Strings.StringTable.GetString7());
+                DrawChannel(paint_l, leftChannel, leftLength, Strings.StringTable.GetString6());
+                DrawChannel(paint_r, rightChannel, rightLength, Strings.StringTable.GetString7());
 
                 Pen pn = new Pen(Color.White, 6);
                 Point p1 = new Point(0, bmp_height / 2);
@@ -312,9 +312,9 @@ namespace ObreLor
                     {
                         pos = 0;
                     }
-                    if (pos > bufferWidth - 1)
+                    if (pos > leftLength - 1)
                     {
-                        pos = bufferWidth - 1;
+                        pos = leftLength - 1;
                     }
                     double d = buf_w[pos];
                     area += d * d;
@@ -326,9 +326,9 @@ namespace ObreLor
                     {
                         pos = 0;
                     }
-                    if (pos > bufferWidth - 1)
+                    if (pos > leftLength - 1)
                     {
-                        pos = bufferWidth - 1;
+                        pos = leftLength - 1;
                     }
                     area_sqrt = buf_w[pos];
                 }

@@ -238,7 +238,7 @@ namespace ObreLor
             this.commandProgressCallback = new NativeEditor.ProgressCallback(this.SafeRaiseProgressEvent);
             this.commandFinishCallback = new NativeEditor.StatusCallback(this.SafeRaiseRangeEvent);
             this.playPositionCallback = new NativeEditor.PlaybackCallback(this.SafeSetCachedPosition);
-            this.playFinishCallback = new NativeEditor.StatusCallback(this.QueueStatusRaise);
+            this.playFinishCallback = new NativeEditor.StatusCallback(this.SafeSetPlaybackFinished);
             this.drawProgressCallback = new NativeEditor.ProgressCallback(this.TouchInvokeState);
             this.drawFinishCallback = new NativeEditor.StatusCallback(this.ClearStatusDisplay);
         }
@@ -483,22 +483,22 @@ namespace ObreLor
         {
         }
 
-        private async void RaiseStatusAsync(int first, int current, int total)
+        private async void SetPlaybackFinished(int first, int current, int total)
         {
             this.isStartHandleDragging = false;
         }
 
-        private void QueueStatusRaise(int first, int current, int total)
+        private void SafeSetPlaybackFinished(int first, int current, int total)
         {
             if (base.InvokeRequired)
             {
                 base.Invoke(new MethodInvoker(delegate ()
                 {
-                    this.RaiseStatusAsync(first, current, total);
+                    this.SetPlaybackFinished(first, current, total);
                 }));
                 return;
             }
-            this.RaiseStatusAsync(first, current, total);
+            this.SetPlaybackFinished(first, current, total);
         }
 
         private void SetCachedPosition(ulong position, ulong end, int cursor)
@@ -607,8 +607,8 @@ namespace ObreLor
         private const int invalidValue = -100;
         private bool isLoaded;
         private const int invalidLimit = -100000;
-        private int bufferWidth;
-        private int bufferHeight;
+        private int leftLength;
+        private int rightLength;
         private double audioLengthMs;
         private int dragStartX;
         private bool isDragging;

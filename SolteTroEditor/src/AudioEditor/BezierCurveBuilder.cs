@@ -106,8 +106,8 @@ namespace AudioEditor
 
                 float lastb = b[n - 1];
 
-                float rhsValueX2 = (float)(lastRhsValue.X / lastb);
-                float rhsValueY2 = (float)(lastRhsValue.Y / lastb);
+                float rhsValueX2 = lastRhsValue.X / lastb;
+                float rhsValueY2 = lastRhsValue.Y / lastb;
 
                 FloatPoint newp2 = FloatPoint.Create(rhsValueX2, rhsValueY2);
                 cpn1[n - 1] = newp2;
@@ -122,8 +122,8 @@ namespace AudioEditor
                         float bi = b[i];
                         FloatPoint rhsValue = rhs[i];
 
-                        float rhsValueX = ((float)(rhsValue.X - ci * vnex.X)) / bi;
-                        float rhsValueY = ((float)(rhsValue.Y - ci * vnex.Y)) / bi;
+                        float rhsValueX = (rhsValue.X - ci * vnex.X) / bi;
+                        float rhsValueY = (rhsValue.Y - ci * vnex.Y) / bi;
 
                         FloatPoint newp = FloatPoint.Create(rhsValueX, rhsValueY);
                         cpn1[i] = newp;
@@ -140,8 +140,8 @@ namespace AudioEditor
 
                         if (!float.IsNaN(p1.X))
                         {
-                            float x = ((float)(p.X + p1.X)) / 2.0f;
-                            float y = ((float)(p.Y + p1.Y)) / 2.0f;
+                            float x = (p.X + p1.X) / 2.0f;
+                            float y = (p.Y + p1.Y) / 2.0f;
 
                             FloatPoint newp = FloatPoint.Create(x, y);
                             cpn2.Add(newp);
@@ -175,11 +175,11 @@ namespace AudioEditor
                 Point startpt = new Point();
                 Point endpt = new Point();
 
-                startpt.X = (int)(System.Math.Round((double)startcp.X));
-                startpt.Y = (int)(System.Math.Round((double)startcp.Y));
+                startpt.X = (int)Math.Round(startcp.X);
+                startpt.Y = (int)Math.Round(startcp.Y);
 
-                endpt.X = (int)(System.Math.Round((double)endcp.X));
-                endpt.Y = (int)(System.Math.Round((double)endcp.Y));
+                endpt.X = (int)Math.Round(endcp.X);
+                endpt.Y = (int)Math.Round(endcp.Y);
 
                 node.StartPoint = startpt;
                 node.EndPoint = endpt;

@@ -418,8 +418,8 @@ namespace ObreLor
                 count = 1;
             }
             float step = 100f / count;
-            float partial = step * ((float)percent / 100f);
-            int progress = (int)((float)(index - 1) * step + partial);
+            float partial = step * (percent / 100f);
+            int progress = (int)((index - 1) * step + partial);
             if (progress > 100)
             {
                 progress = 100;

@@ -234,7 +234,7 @@ public class EditorTests : IDisposable
         editor.BeginPosition = 1000;
         editor.EndPosition = ulong.MaxValue;
         Assert.Equal(Three, editor.EndPosition);
-        Assert.Equal(1000ul, Ui.Run(editor.GetLoopStartAsync()));
+        Assert.Equal(1000ul, Ui.Run(editor.GetSavedBeginAsync()));
         editor.SetCurrentPosition(500);
         Assert.Equal(500ul, editor.GetCurrentPosition());
         editor.SetCurrentPosition(ulong.MaxValue);

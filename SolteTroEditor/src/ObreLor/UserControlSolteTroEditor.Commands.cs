@@ -44,8 +44,8 @@ namespace ObreLor
                 hr = await this.SyncAsync();
                 if (hr == 0)
                 {
-                    ulong start = await this.GetLoopStartAsync();
-                    ulong end = await this.GetLoopEndAsync();
+                    ulong start = await this.GetSavedBeginAsync();
+                    ulong end = await this.GetSavedEndAsync();
                     hr = await this.SetPlaybackRangeAsync(true, start, end);
                 }
             }

@@ -344,12 +344,12 @@ namespace ObreLor
             return AudioEditor.NativeEditor.GetInnerSampleRate(nativeHandle);
         }
 
-        private ulong getLoopStart()
+        private ulong getSavedBegin()
         {
             return AudioEditor.NativeEditor.GetSavedBeginPos(nativeHandle);
         }
 
-        private ulong getLoopEnd()
+        private ulong getSavedEnd()
         {
             return AudioEditor.NativeEditor.GetSavedEndPos(nativeHandle);
         }

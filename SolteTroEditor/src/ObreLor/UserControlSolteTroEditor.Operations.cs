@@ -43,8 +43,8 @@ public partial class UserControlSolteTroEditor : UserControl {
 		if (result == 0) {
 			result = await SyncAsync();
 			if (result == 0) {
-				ulong savedValue = await GetLoopStartAsync();
-				ulong endPosition = await GetLoopEndAsync();
+				ulong savedValue = await GetSavedBeginAsync();
+				ulong endPosition = await GetSavedEndAsync();
 				result = await SetPlaybackRangeAsync(true, savedValue, endPosition);
 			}
 		}

@@ -8,14 +8,14 @@ namespace ObreLor
 {
     public partial class UserControlSolteTroEditor : UserControl
     {
-        public async Task<ulong> GetLoopStartAsync()
+        public async Task<ulong> GetSavedBeginAsync()
         {
-            return await Task.Run<ulong>(getLoopStart);
+            return await Task.Run<ulong>(getSavedBegin);
         }
 
-        public async Task<ulong> GetLoopEndAsync()
+        public async Task<ulong> GetSavedEndAsync()
         {
-            return await Task.Run<ulong>(getLoopEnd);
+            return await Task.Run<ulong>(getSavedEnd);
         }
 
         public async Task<string> GetLocalCacheFileAsync()

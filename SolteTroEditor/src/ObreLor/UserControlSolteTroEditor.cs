@@ -239,8 +239,8 @@ namespace ObreLor
             this.commandFinishCallback = new NativeEditor.StatusCallback(this.SafeRaiseRangeEvent);
             this.playPositionCallback = new NativeEditor.PlaybackCallback(this.SafeSetCachedPosition);
             this.playFinishCallback = new NativeEditor.StatusCallback(this.SafeSetPlaybackFinished);
-            this.drawProgressCallback = new NativeEditor.ProgressCallback(this.TouchInvokeState);
-            this.drawFinishCallback = new NativeEditor.StatusCallback(this.ClearStatusDisplay);
+            this.drawProgressCallback = new NativeEditor.ProgressCallback(this.OnDrawDataProgress);
+            this.drawFinishCallback = new NativeEditor.StatusCallback(this.OnDrawDataFinished);
         }
 
         [Category("GTSetting")]
@@ -474,12 +474,12 @@ namespace ObreLor
             this.RaiseRangeEvent(first, current, total);
         }
 
-        private void TouchInvokeState(int percent, int status, int index, int count)
+        private void OnDrawDataProgress(int percent, int status, int index, int count)
         {
             bool flag = base.InvokeRequired;
         }
 
-        private void ClearStatusDisplay(int first, int current, int total)
+        private void OnDrawDataFinished(int first, int current, int total)
         {
         }
 
